@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Inventory entry that carries an ability.
+/// </summary>
+public class AbilityInventoryItem : BaseInventoryItem
+{
+    public BaseAbility ability;
+}

@@ -1,0 +1,26 @@
+using UnityEngine;
+using Rewired;
+
+/// <summary>
+/// Base for player abilities; type identifies which ability this is.
+/// </summary>
+public class BaseAbility : MonoBehaviour
+{
+    public AbilityType type;
+    [SerializeField] protected PlayerStats stats;
+    [SerializeField] protected Player player;
+
+    public enum AbilityType
+    {
+        DoubleJump,
+        HealingFlask
+    }
+
+    public virtual void OnEquip(){
+
+    }
+
+    public virtual void OnUnEquip(){
+
+    }
+}

@@ -1,0 +1,18 @@
+using UnityEngine;
+
+/// <summary>
+/// Pushes along local +x at DashForce units per second for each step of the dash.
+/// </summary>
+public class DashRightMovementState : DashMovementState
+{
+    protected override void Dash()
+    {
+        base.Dash();
+        Vector3 dash = new Vector3(DashForce, 0, 0);
+        dash = transform.TransformDirection(dash);
+
+        Debug.DrawRay(transform.position, dash, Color.blue, 5f);
+
+        CharCont.Move(dash * Time.deltaTime);
+    }
+}

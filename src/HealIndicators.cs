@@ -1,0 +1,43 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+
+/// <summary>
+/// Flashes all four edge images on a heal. Length is in scaled seconds.
+/// </summary>
+public class HealIndicators : MonoBehaviour
+{
+    [SerializeField] private Image bottomIndicator;
+    [SerializeField] private Image topIndicator;
+    [SerializeField] private Image leftIndicator;
+    [SerializeField] private Image rightIndicator;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        bottomIndicator.enabled = false;
+        topIndicator.enabled = false;
+        leftIndicator.enabled = false;
+        rightIndicator.enabled = false;
+    }
+
+    /// <summary>
+    /// When flashes overlap, the earliest coroutine to finish hides the image, cutting a later
+    /// flash short.
+    /// </summary>
+    public void DisplayIndicator(float length)
+    {
+        StartCoroutine(DamageIndicatorRoutine(bottomIndicator, length));
+        StartCoroutine(DamageIndicatorRoutine(topIndicator, length));
+        StartCoroutine(DamageIndicatorRoutine(leftIndicator, length));
+        StartCoroutine(DamageIndicatorRoutine(rightIndicator, length));
+    }
+
+    public IEnumerator DamageIndicatorRoutine(Image image, float length)
+    {
+        image.enabled = true;
+        yield return new WaitForSeconds(length);
+        image.enabled = false;
+    }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+/// <summary>
+/// Inventory entry for quest items.
+/// </summary>
+public class QuestInventoryItem : BaseInventoryItem
+{
+
+}
