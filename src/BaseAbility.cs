@@ -13,7 +13,8 @@ public class BaseAbility : MonoBehaviour
     public enum AbilityType
     {
         DoubleJump,
-        HealingFlask
+        HealingFlask,
+        Rage
     }
 
     public virtual void OnEquip(){

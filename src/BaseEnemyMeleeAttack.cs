@@ -13,6 +13,7 @@ public class BaseEnemyMeleeAttack : MonoBehaviour
     void Start()
     {
         // The weapon hitbox starts disabled and is switched only from attack animation events.
+        hitbox = GetComponent<Collider>();
         hitbox.enabled = false;
     }
 

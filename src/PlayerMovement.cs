@@ -267,7 +267,7 @@ public class PlayerMovement : StateMachine
         if (IsGrounded() && fallDamageTracker > 35f)
         {
             int damageToTake = (Mathf.FloorToInt(prevFrameMoveVector.y * -1));
-            new Damage(null, damageToTake);
+            pc.stats.TakeDamage(new Damage(null, damageToTake));
             Debug.Log("Landed from a fall!");
         }
         else if (velocity.y < 0) 
@@ -279,5 +279,6 @@ public class PlayerMovement : StateMachine
         {
             fallDamageTracker = 0;
         }
+        prevFrameMoveVector = velocity;
     }
 }

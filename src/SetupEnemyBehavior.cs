@@ -12,6 +12,6 @@ public class SetupEnemyBehavior : Action
         base.OnAwake();
 
         // Expects the mesh as the enemy's first child.
-        meshReference.SetValue(transform.GetChild(0));
+        meshReference.SetValue(transform.GetChild(0).gameObject);
     }
 }
