@@ -66,7 +66,6 @@ public class UIMainMenu : MonoBehaviour
         audioSource.PlayOneShot(selectClip);
         BlockInput();
         PlayIntroVideo();
-        StartCoroutine(StartNewGame());
     }
 
     void PlayIntroVideo()

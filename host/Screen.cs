@@ -1,0 +1,143 @@
+// Stand-in for the Unity player's window and speakers: prints what a player would see and hear
+// (UI graphics on enabled canvases, sounds playing, the camera, game and player state).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using TMPro;
+using UnityEngine;
+using UnityEngine.UI;
+
+namespace Host
+{
+    public static class Screen
+    {
+        public static void Print()
+        {
+            Console.Write(Describe());
+        }
+
+        public static string Describe()
+        {
+            StringBuilder sb = new StringBuilder();
+            sb.AppendLine("== screen: time " + F(Time.time) + " s, timeScale " + F(Time.timeScale) + " ==");
+            sb.AppendLine("state: " + GameState());
+            string player = PlayerLine();
+            if (player != null) sb.AppendLine("player: " + player);
+            sb.AppendLine("camera: " + CameraLine());
+            foreach (string ui in UILines()) sb.AppendLine("  ui " + ui);
+            List<string> sounds = SoundLines();
+            sb.AppendLine("sound: " + (sounds.Count == 0 ? "(silence)" : string.Join("; ", sounds)));
+            return sb.ToString();
+        }
+
+        static string GameState()
+        {
+            GameController gc = GameController.Instance;
+            if (gc == null) return "(no GameController)";
+            if (gc.state == null || gc.state.CurrentState == null) return "(none)";
+            return gc.state.CurrentState.GetType().Name;
+        }
+
+        static string PlayerLine()
+        {
+            GameController gc = GameController.Instance;
+            if (gc == null || gc.pc == null) return null;
+            PlayerController pc = gc.pc;
+            if (!pc.gameObject.activeInHierarchy) return "off";
+
+            StringBuilder sb = new StringBuilder();
+            string moveState = pc.movement != null && pc.movement.CurrentState != null ? pc.movement.CurrentState.GetType().Name : "(none)";
+            sb.Append(moveState + " at " + V(pc.transform.position) + " scene " + pc.gameObject.scene.name);
+            if (pc.stats != null)
+            {
+                sb.Append(" | health " + pc.stats.CurrentHealth + "/" + pc.stats.MaxHealth
+                    + " shields " + F(pc.stats.CurrentShields) + " energy " + F(pc.stats.CurrentEnergy));
+            }
+            if (pc.inventory != null && pc.inventory.currentWeapon != null)
+            {
+                BaseWeapon w = pc.inventory.currentWeapon;
+                sb.Append(" | weapon " + w.type + " (" + w.currentState + ")");
+                if (w.ammoType != AmmoType.AmmoTypes.None)
+                {
+                    sb.Append(" ammo " + w.currentAmmoInMag + " | " + pc.inventory.ammo[(int)w.ammoType].currentAmmo + " " + w.ammoType);
+                }
+            }
+            return sb.ToString();
+        }
+
+        static string CameraLine()
+        {
+            Camera cam = Camera.main;
+            if (cam == null) return "(no main camera)";
+            return cam.gameObject.name + " at " + V(cam.transform.position) + " facing " + V(cam.transform.eulerAngles);
+        }
+
+        /// <summary>Each enabled Text / TextMeshProUGUI / Image on an active object under enabled canvases.</summary>
+        static IEnumerable<string> UILines()
+        {
+            foreach (Graphic g in Engine.Live<Graphic>())
+            {
+                if (!g.enabled || !g.gameObject.activeInHierarchy || !OnEnabledCanvas(g.transform)) continue;
+                string name = g.gameObject.name;
+                if (g is Text text)
+                {
+                    if (!string.IsNullOrEmpty(text.text)) yield return name + ": \"" + text.text + "\"";
+                }
+                else if (g is TextMeshProUGUI tmp)
+                {
+                    if (!string.IsNullOrEmpty(tmp.text)) yield return name + ": \"" + tmp.text + "\"";
+                }
+                else if (g is Image image)
+                {
+                    if (image.color.a <= 0f) continue; // fully transparent: nothing to see
+                    string line = name + " [" + (image.sprite != null ? image.sprite.name : "no sprite");
+                    if (image.fillAmount < 1f) line += " fill " + F(image.fillAmount);
+                    if (image.color.a < 1f) line += " alpha " + F(image.color.a);
+                    yield return line + "]";
+                }
+            }
+        }
+
+        static bool OnEnabledCanvas(Transform t)
+        {
+            bool found = false;
+            for (; t != null; t = t.parent)
+            {
+                Canvas canvas = t.GetComponent<Canvas>();
+                if (canvas == null) continue;
+                if (!canvas.enabled) return false;
+                found = true;
+            }
+            return found;
+        }
+
+        static List<string> SoundLines()
+        {
+            List<string> lines = new List<string>();
+            foreach (AudioSource source in Engine.Live<AudioSource>())
+            {
+                if (!source.gameObject.activeInHierarchy) continue;
+                if (source.isPlaying && source.clip != null)
+                {
+                    lines.Add(source.gameObject.name + " \"" + source.clip.name + "\"" + (source.loop ? " (loop)" : ""));
+                }
+                foreach (AudioClip clip in source.playingOneShots)
+                {
+                    lines.Add(source.gameObject.name + " one-shot \"" + clip.name + "\"");
+                }
+            }
+            return lines;
+        }
+
+        static string F(float f)
+        {
+            return f.ToString("0.##", CultureInfo.InvariantCulture);
+        }
+
+        static string V(Vector3 v)
+        {
+            return "(" + F(v.x) + ", " + F(v.y) + ", " + F(v.z) + ")";
+        }
+    }
+}

@@ -1,0 +1,73 @@
+// Stand-in for UnityEngine.Events: UnityEvent and UnityEvent<T0>, lists of listeners invoked in order.
+using System;
+using System.Collections.Generic;
+
+namespace UnityEngine.Events
+{
+    [Serializable]
+    public class UnityEvent
+    {
+        // Serialized, so Instantiate gives the copy the listeners the host set (as inspector-set calls are copied).
+        [SerializeField] private List<UnityAction> m_Listeners = new List<UnityAction>();
+
+        public void AddListener(UnityAction call)
+        {
+            if (call != null) m_Listeners.Add(call);
+        }
+
+        /// <summary>Removes every registration of this listener.</summary>
+        public void RemoveListener(UnityAction call)
+        {
+            m_Listeners.RemoveAll(l => l == call);
+        }
+
+        public void RemoveAllListeners()
+        {
+            m_Listeners.Clear();
+        }
+
+        /// <summary>Host side: how many listeners are registered.</summary>
+        public int ListenerCount => m_Listeners.Count;
+
+        /// <summary>Calls each listener registered when Invoke starts, in order (an exception goes to the caller, as in Unity).</summary>
+        public void Invoke()
+        {
+            foreach (UnityAction call in m_Listeners.ToArray())
+            {
+                call();
+            }
+        }
+    }
+
+    [Serializable]
+    public class UnityEvent<T0>
+    {
+        [SerializeField] private List<UnityAction<T0>> m_Listeners = new List<UnityAction<T0>>();
+
+        public void AddListener(UnityAction<T0> call)
+        {
+            if (call != null) m_Listeners.Add(call);
+        }
+
+        public void RemoveListener(UnityAction<T0> call)
+        {
+            m_Listeners.RemoveAll(l => l == call);
+        }
+
+        public void RemoveAllListeners()
+        {
+            m_Listeners.Clear();
+        }
+
+        /// <summary>Host side: how many listeners are registered.</summary>
+        public int ListenerCount => m_Listeners.Count;
+
+        public void Invoke(T0 arg0)
+        {
+            foreach (UnityAction<T0> call in m_Listeners.ToArray())
+            {
+                call(arg0);
+            }
+        }
+    }
+}

@@ -1,0 +1,18 @@
+// Stand-in for UnityEngine: Gizmos, editor drawing; keeps colour and matrix, draws nothing.
+namespace UnityEngine
+{
+    public static class Gizmos
+    {
+        public static Color color = Color.white;
+        public static Matrix4x4 matrix = Matrix4x4.identity;
+
+        public static void DrawCube(Vector3 center, Vector3 size) { }
+
+        #pragma warning disable CA2255 // a library registering its engine hooks
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Register()
+        {
+            Engine.OnReset += () => { color = Color.white; matrix = Matrix4x4.identity; };
+        }
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in for UnityEngine.UI: Selectable, a UI element that can be interactable and selected.
+using UnityEngine.EventSystems;
+
+namespace UnityEngine.UI
+{
+    public class Selectable : MonoBehaviour
+    {
+        [SerializeField] private bool m_Interactable = true;
+
+        public bool interactable { get => m_Interactable; set => m_Interactable = value; }
+
+        /// <summary>Makes this the EventSystem's selected object (nothing happens without an EventSystem).</summary>
+        public virtual void Select()
+        {
+            EventSystem system = EventSystem.current;
+            if (system != null) system.SetSelectedGameObject(gameObject);
+        }
+
+        /// <summary>
+        /// Host side: interactable, enabled on an active object, and no enabled CanvasGroup on it or
+        /// a parent with interactable false.
+        /// </summary>
+        public bool IsInteractable()
+        {
+            if (!interactable || !enabled || !gameObject.activeInHierarchy) return false;
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                CanvasGroup group = t.GetComponent<CanvasGroup>();
+                if (group != null && group.enabled && !group.interactable) return false;
+            }
+            return true;
+        }
+    }
+}
