@@ -57,7 +57,7 @@ namespace Host
             if (pc.inventory != null && pc.inventory.currentWeapon != null)
             {
                 BaseWeapon w = pc.inventory.currentWeapon;
-                sb.Append(" | weapon " + w.type + " (" + w.currentState + ")");
+                sb.Append(" | weapon " + w.type + " (" + (w.gameObject.activeSelf ? w.currentState.ToString() : "put away") + ")");
                 if (w.ammoType != AmmoType.AmmoTypes.None)
                 {
                     sb.Append(" ammo " + w.currentAmmoInMag + " | " + pc.inventory.ammo[(int)w.ammoType].currentAmmo + " " + w.ammoType);
@@ -112,27 +112,21 @@ namespace Host
             return found;
         }
 
+        /// <summary>Every sound a player would hear now: sources playing, one-shots and clips at points.</summary>
         static List<string> SoundLines()
         {
             List<string> lines = new List<string>();
-            foreach (AudioSource source in Engine.Live<AudioSource>())
+            foreach (AudioSource.Sound sound in AudioSource.Audible())
             {
-                if (!source.gameObject.activeInHierarchy) continue;
-                if (source.isPlaying && source.clip != null)
-                {
-                    lines.Add(source.gameObject.name + " \"" + source.clip.name + "\"" + (source.loop ? " (loop)" : ""));
-                }
-                foreach (AudioClip clip in source.playingOneShots)
-                {
-                    lines.Add(source.gameObject.name + " one-shot \"" + clip.name + "\"");
-                }
+                lines.Add((sound.oneShot ? "one-shot " : "") + sound);
             }
             return lines;
         }
 
         static string F(float f)
         {
-            return f.ToString("0.##", CultureInfo.InvariantCulture);
+            string s = f.ToString("0.##", CultureInfo.InvariantCulture);
+            return s == "-0" ? "0" : s;
         }
 
         static string V(Vector3 v)

@@ -324,6 +324,7 @@ namespace Host
             rage.name = "Rage";
             rage.description = "Rage.";
             rage.icon = new Sprite("Rage");
+            ui.abilitySlots[1].icon.sprite = rage.icon;
             ui.abilitySlots[1].item = rage;
 
             // The item list: offhands, quest items and keys, drawn from a pool of entries.

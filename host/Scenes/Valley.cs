@@ -22,7 +22,8 @@
 //     B at (24, 1.5, 66); both), PowerSlot (holding the Power Orb) z = 78 (-> powered door at
 //     (18, 1.5, 78)), OfferingBowl z = 90 (spawns its health upgrade at (16, 1, 90)),
 //     Altar z = 102 (its PlayerSpawnPoint "altar" at (12, 1.05, 99.5)).
-//     Door, field and powered-door stands are at (x, 1.05, z - 2.5) too; doors slide 3 m to +x.
+//     Door, field and powered-door stands are at (x, 1.05, z - 2.5) too. Doors slide 3 m to +x
+//     over 1 s, so an open door is faced (to close it) from (x + 3, 1.05, z - 2.5).
 //   West heights: platform x -44..-34, z 30..50, top y = LedgeHeight (100: see
 //     LedgeHeight for why).
 //     Ladder trigger on its west face (x -45.5..-44, z 38..42, up to LedgeHeight + 0.5); stand at (-47, 1.05, 40) facing

@@ -47,17 +47,19 @@ namespace Host
             Melee("Melee Enemy", MeleeEnemyPosition, 50, player);
         }
 
+        /// <summary>Cell walls 12 m tall: lower ones let the enemies see (and shoot) a player up on
+        /// the high platform or the elevator in the west.</summary>
         static void BuildArena()
         {
             float[] xs = { 40f, 50f, 60f, 70f };
             foreach (float x in xs)
-                Solid("Arena Wall x" + x, new Vector3(x, 3f, 25f), new Vector3(0.5f, 6f, 30.5f), "Rock");
-            Solid("Arena Wall North", new Vector3(55f, 3f, 40f), new Vector3(30.5f, 6f, 0.5f), "Rock");
+                Solid("Arena Wall x" + x, new Vector3(x, 6f, 25f), new Vector3(0.5f, 12f, 30.5f), "Rock");
+            Solid("Arena Wall North", new Vector3(55f, 6f, 40f), new Vector3(30.5f, 12f, 0.5f), "Rock");
             // South wall with a 3 m gap at each cell's centre (x = 45, 55, 65).
-            Solid("Arena Wall South 1", new Vector3(41.75f, 3f, 10f), new Vector3(3.5f, 6f, 0.5f), "Rock");
-            Solid("Arena Wall South 2", new Vector3(50f, 3f, 10f), new Vector3(7f, 6f, 0.5f), "Rock");
-            Solid("Arena Wall South 3", new Vector3(60f, 3f, 10f), new Vector3(7f, 6f, 0.5f), "Rock");
-            Solid("Arena Wall South 4", new Vector3(68.25f, 3f, 10f), new Vector3(3.5f, 6f, 0.5f), "Rock");
+            Solid("Arena Wall South 1", new Vector3(41.75f, 6f, 10f), new Vector3(3.5f, 12f, 0.5f), "Rock");
+            Solid("Arena Wall South 2", new Vector3(50f, 6f, 10f), new Vector3(7f, 12f, 0.5f), "Rock");
+            Solid("Arena Wall South 3", new Vector3(60f, 6f, 10f), new Vector3(7f, 12f, 0.5f), "Rock");
+            Solid("Arena Wall South 4", new Vector3(68.25f, 6f, 10f), new Vector3(3.5f, 12f, 0.5f), "Rock");
         }
 
         static GameObject EnemyBody(string name, Vector3 pos, int maxHealth, out Animator anim)

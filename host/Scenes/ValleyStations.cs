@@ -20,9 +20,10 @@ namespace Host
             SlidingDoor locked = Door("Locked Door", new Vector3(12f, 1.5f, 30f), Factions.Faction.Player);
             locked.locked = true;
             locked.keyName = LockedDoorKey;
-            // Wall pieces either side, so the door closes a gap.
-            Solid("Locked Door Wall West", new Vector3(8.5f, 1.5f, 30f), new Vector3(4f, 3f, 0.3f), "Stone");
-            Solid("Locked Door Wall East", new Vector3(15.5f, 1.5f, 30f), new Vector3(4f, 3f, 0.3f), "Stone");
+            // Wall pieces either side (just behind the door, so the open door in front of one is still
+            // what the interact ray meets), so the door closes a gap.
+            Solid("Locked Door Wall West", new Vector3(8.5f, 1.5f, 30.4f), new Vector3(4f, 3f, 0.3f), "Stone");
+            Solid("Locked Door Wall East", new Vector3(15.5f, 1.5f, 30.4f), new Vector3(4f, 3f, 0.3f), "Stone");
 
             // One-time switch -> a door that goes back to closed after 3 s.
             SlidingDoor oneTimeDoor = Door("One-Time Door", new Vector3(18f, 1.5f, 42f), Factions.Faction.All);
