@@ -1,3 +1,4 @@
+// Stand-in helpers for the scene files: what a scene in the editor would hold is set here in code.
 using System;
 using System.Reflection;
 using UnityEngine;

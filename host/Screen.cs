@@ -28,6 +28,8 @@ namespace Host
             foreach (string ui in UILines()) sb.AppendLine("  ui " + ui);
             List<string> sounds = SoundLines();
             sb.AppendLine("sound: " + (sounds.Count == 0 ? "(silence)" : string.Join("; ", sounds)));
+            List<string> effects = EffectLines();
+            if (effects.Count > 0) sb.AppendLine("effects: " + string.Join("; ", effects));
             return sb.ToString();
         }
 
@@ -76,7 +78,7 @@ namespace Host
         /// <summary>Each enabled Text / TextMeshProUGUI / Image on an active object under enabled canvases.</summary>
         static IEnumerable<string> UILines()
         {
-            foreach (Graphic g in Engine.Live<Graphic>())
+            foreach (Graphic g in InDrawOrder())
             {
                 if (!g.enabled || !g.gameObject.activeInHierarchy || !OnEnabledCanvas(g.transform)) continue;
                 string name = g.gameObject.name;
@@ -97,6 +99,14 @@ namespace Host
                     yield return line + "]";
                 }
             }
+        }
+
+        /// <summary>Graphics as Unity draws them: in hierarchy order (a reused pooled entry moves with its place), not in creation order.</summary>
+        static IEnumerable<Graphic> InDrawOrder()
+        {
+            List<Transform> roots = new List<Transform>();
+            foreach (Graphic g in Engine.Live<Graphic>()) if (!roots.Contains(g.transform.root)) roots.Add(g.transform.root);
+            foreach (Transform root in roots) foreach (Graphic g in root.GetComponentsInChildren<Graphic>()) yield return g;
         }
 
         static bool OnEnabledCanvas(Transform t)
@@ -120,6 +130,21 @@ namespace Host
             {
                 lines.Add((sound.oneShot ? "one-shot " : "") + sound);
             }
+            return lines;
+        }
+
+        /// <summary>Particle effects in the world (impacts, explosions), by object name and count.</summary>
+        static List<string> EffectLines()
+        {
+            SortedDictionary<string, int> counts = new SortedDictionary<string, int>();
+            foreach (ParticleSystem ps in Engine.Live<ParticleSystem>())
+            {
+                if (!ps.gameObject.activeInHierarchy || ps.transform.parent != null) continue;
+                counts.TryGetValue(ps.gameObject.name, out int n);
+                counts[ps.gameObject.name] = n + 1;
+            }
+            List<string> lines = new List<string>();
+            foreach (KeyValuePair<string, int> kv in counts) lines.Add(kv.Key + " x" + kv.Value);
             return lines;
         }
 

@@ -24,8 +24,9 @@ public class BaseSwitchInteractable : Interactable
     /// <summary>
     /// Only currentState is set from initialState at start; activated keeps its Inspector value.
     /// </summary>
-    private void Start()
+    protected override void Start()
     {
+        base.Start();
         currentState = initialState;
     }
 

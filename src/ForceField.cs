@@ -19,8 +19,9 @@ public class ForceField : Interactable
 
     [SerializeField] AudioClip humSFX;
 
-    void Start()
+    protected override void Start()
     {
+        base.Start();
         active = initialState;
         audioSource.clip = humSFX;
         if (active)

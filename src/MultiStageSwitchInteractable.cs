@@ -12,8 +12,9 @@ public class MultiStageSwitchInteractable : Interactable
     [SerializeField] int initialState; // The stage of the switch we start on
     [SerializeField] int nextStage;
 
-    void Start()
+    protected override void Start()
     {
+        base.Start();
         // initialState must be a valid index into stages.
         nextStage = initialState;
     }

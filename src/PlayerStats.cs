@@ -176,13 +176,13 @@ public class PlayerStats : MonoBehaviour
     public void DeductEnergy(float amount)
     {
         currentEnergy -= amount;
-        currentEnergy = Mathf.Clamp(currentEnergy, 0, maxShields);
+        currentEnergy = Mathf.Clamp(currentEnergy, 0, maxEnergy);
     }    
 
     public void AddEnergy(float amount)
     {
         currentEnergy += amount;
-        currentEnergy = Mathf.Clamp(currentEnergy, 0, maxShields);
+        currentEnergy = Mathf.Clamp(currentEnergy, 0, maxEnergy);
     }
 
     /// <summary>

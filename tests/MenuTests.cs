@@ -1,4 +1,10 @@
+using System.Linq;
+using System.Text.RegularExpressions;
+using Host;
+using Rewired;
 using UnityEngine;
+using UnityEngine.SceneManagement;
+using UnityEngine.UI;
 using Xunit;
 
 public class MenuTests : Harness
@@ -11,7 +17,101 @@ public class MenuTests : Harness
         Assert.Contains("Main Menu Loaded", Log);
         Assert.True(GameController.Instance.music.GetComponent<AudioSource>().isPlaying);
         Assert.False(Player.gameObject.activeSelf);
+        Assert.DoesNotContain("Health Text", Host.Screen.Describe());
         Assert.True(Cursor.visible);
         Assert.Equal(CursorLockMode.None, Cursor.lockState);
+    }
+
+    [Fact]
+    public void NewGameTakesThePlayerToValleyOnceWithTheHudFadingIn()
+    {
+        UIMainMenu menu = BootMenu();
+        Assert.True(Program.Click("StartButton"));
+        Assert.Same(menu.selectClip, menu.audioSource.lastOneShot);
+        Assert.False(menu.mainMenuGroup.interactable);
+        Assert.False(GameController.Instance.music.audioSource.isPlaying);
+        Assert.False(SceneManager.GetSceneByName("MainMenu").isLoaded);
+        Assert.True(SceneManager.GetSceneByName("Loading").isLoaded);
+
+        Frames(3);
+        Assert.False(SceneManager.GetSceneByName("Loading").isLoaded);
+        Assert.Equal(2, SceneManager.sceneCount);
+        Assert.Single(Regex.Matches(Log, "Enter LoadNewLevel"));
+        Assert.DoesNotContain("Exception", Log);
+        AssertInValleyAtDefault();
+        string screen = Host.Screen.Describe();
+        foreach (string hud in new[] { "Health Text", "Shield Text", "Flask Panel", "Ammo Counter: \"12 | 100\"", "Energy Counter", "Crosshair" })
+            Assert.Contains(hud, screen);
+        Assert.InRange(GameController.Instance.ui.fadeToBlack.color.a, 0.5f, 0.99f);
+        Seconds(1);
+        Assert.Equal(0f, GameController.Instance.ui.fadeToBlack.color.a);
+    }
+
+    [Fact]
+    public void ControlsAndCreditsCoverTheMenuUntilClosed()
+    {
+        UIMainMenu menu = BootMenu();
+        foreach ((string open, string close, Image image) in new[] {
+            ("ControlsButton", "CloseControlsButton", menu.controlsImage),
+            ("CreditsButton", "CloseCreditsButton", menu.creditsImage) })
+        {
+            Assert.True(Program.Click(open));
+            Assert.True(image.gameObject.activeSelf);
+            Assert.False(Program.Click("StartButton"));
+            Assert.False(Program.Click("QuitButton"));
+            Assert.True(Program.Click(close));
+            Assert.False(image.gameObject.activeSelf);
+            Assert.True(menu.startGame.CanBeClicked() && menu.controlsButton.CanBeClicked()
+                && menu.creditsButton.CanBeClicked() && menu.quitGame.CanBeClicked());
+        }
+    }
+
+    [Fact]
+    public void QuitPlaysTheSelectSoundAndEndsTheHost()
+    {
+        UIMainMenu menu = BootMenu();
+        Assert.True(Program.Click("QuitButton"));
+        Assert.Same(menu.selectClip, menu.audioSource.lastOneShot);
+        Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void EditorBootWithValleyEntersItAtDefault()
+    {
+        BootValley();
+        Assert.DoesNotContain("Main Menu Loaded", Log);
+        AssertInValleyAtDefault();
+    }
+
+    [Fact]
+    public void StartWhileTheMenuIsBlockedDoesNothing()
+    {
+        UIMainMenu menu = BootMenu();
+        menu.BlockInput();
+        Assert.False(Program.Click("StartButton"));
+        Frames(5);
+        Assert.DoesNotContain("Enter LoadNewLevel", Log);
+        Assert.True(SceneManager.GetSceneByName("MainMenu").isLoaded);
+        Assert.True(GameController.Instance.music.audioSource.isPlaying);
+    }
+
+    static UIMainMenu BootMenu()
+    {
+        Boot();
+        Frames(5);
+        return Object.FindObjectOfType<UIMainMenu>();
+    }
+
+    static void AssertInValleyAtDefault()
+    {
+        Vector3 spawn = Object.FindObjectsOfType<PlayerSpawnPoint>().First(s => s.id == "default").transform.position;
+        Assert.True(Player.gameObject.activeInHierarchy);
+        Assert.Equal("Valley", Player.gameObject.scene.name);
+        Assert.True(Vector3.Distance(spawn, Player.transform.position) < 0.2f);
+        Assert.Equal("GameplayGameState", State);
+        Hold(KeyCode.E);
+        Assert.True(ReInput.players.GetPlayer(0).GetButton("Interact"));
+        Release(KeyCode.E);
+        Assert.False(Cursor.visible);
     }
 }

@@ -90,6 +90,8 @@ namespace Host
             B.Set(movement, "data", moveData);
             PlayerStats stats = go.AddComponent<PlayerStats>();
             B.Set(stats, "statData", StatData());
+            // maxEnergy is an Inspector value: Start copies only init, base and upgrade fields.
+            B.Set(stats, "maxEnergy", 100);
             PlayerInteract interact = go.AddComponent<PlayerInteract>();
             B.Set(interact, "data", moveData);
             PlayerAudio audio = go.AddComponent<PlayerAudio>();
@@ -104,7 +106,10 @@ namespace Host
             // player's own collider does not hit it).
             B.Obj("Feet", go.transform).transform.localPosition = new Vector3(0f, -0.9f, 0f);
 
-            GameObject cam = B.Obj("Main Camera", go.transform);
+            // CameraTilt rolls a holder above the camera: MouseLook (Y) sets the camera's whole
+            // localRotation each LateUpdate, which would undo a roll made on the camera itself.
+            GameObject tiltHolder = B.Obj("Camera Tilt", go.transform);
+            GameObject cam = B.Obj("Main Camera", tiltHolder.transform);
             cam.transform.localPosition = new Vector3(0f, 0.75f, 0f);
             cam.tag = "MainCamera";
             cam.AddComponent<Camera>();
@@ -114,7 +119,7 @@ namespace Host
             HeadBob bob = cam.AddComponent<HeadBob>();
             bob.amplitude = 0.05f;
             bob.period = 0.1f;
-            CameraTilt tilt = cam.AddComponent<CameraTilt>();
+            CameraTilt tilt = tiltHolder.AddComponent<CameraTilt>();
             B.Set(tilt, "maxRotateAngle", 3f);
             B.Set(tilt, "rate", 10f);
             Pixelate pixelate = cam.AddComponent<Pixelate>();
@@ -187,8 +192,7 @@ namespace Host
             d.initShields = 25;
             d.initEnergy = 100;
             d.baseHealth = 100;
-            // PlayerStats clamps energy to maxShields, so shields and energy share one cap here.
-            d.baseShields = 100;
+            d.baseShields = 25;
             d.baseEnergy = 100;
             d.healthPerUpgrade = 25;
             d.shieldsPerUpgrade = 25;

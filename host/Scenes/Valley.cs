@@ -18,7 +18,7 @@
 //   East column, interact stations at x = 12 (objects 2.5 m tall), stand at (x, 1.05, z - 2.5)
 //   facing +z:  NPC z = 10, ReadableSign z = 20, locked SlidingDoor z = 30 (key "Rusty Key"),
 //     one-time switch z = 42 (-> door at (18, 1.5, 42)), toggle switch z = 54 (-> force field A
-//     at (18, 1.5, 54)), multi-stage switch z = 66 (stages: door at (18, 1.5, 66); force field
+//     at (18, 1.5, 54); powered by the PowerSlot), multi-stage switch z = 66 (stages: door at (18, 1.5, 66); force field
 //     B at (24, 1.5, 66); both), PowerSlot (holding the Power Orb) z = 78 (-> powered door at
 //     (18, 1.5, 78)), OfferingBowl z = 90 (spawns its health upgrade at (16, 1, 90)),
 //     Altar z = 102 (its PlayerSpawnPoint "altar" at (12, 1.05, 99.5)).
@@ -124,6 +124,9 @@ namespace Host
             // With neither a songName nor a musicTrack, entering stops the music.
             GameObject silence = Trigger("Music Stop Trigger", new Vector3(0f, 2f, 120f), new Vector3(8f, 4f, 2f));
             silence.AddComponent<MusicTrigger>().songName = "";
+
+            // A lookout head beside the spawn, turned by the mouse (SimpleSmoothMouseLook).
+            B.Obj("Lookout", new Vector3(-4f, 2f, 0f)).AddComponent<SimpleSmoothMouseLook>();
         }
 
         static void BuildLevel()

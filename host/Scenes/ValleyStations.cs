@@ -51,7 +51,7 @@ namespace Host
             });
             B.Set(multi, "initialState", 0);
 
-            BuildPower();
+            BuildPower(toggle);
             BuildOfferingBowl();
             BuildAltar();
         }
@@ -156,7 +156,7 @@ namespace Host
             return field;
         }
 
-        static void BuildPower()
+        static void BuildPower(ToggleSwitchInteractable toggle)
         {
             PowerSlot slot = Station<PowerSlot>("Power Slot", new Vector3(12f, 0f, 78f), new Vector3(1f, 2.5f, 1f), "Power Slot", Factions.Faction.Player);
             slot.interactMessage = "You take the Power Orb out of the slot.";
@@ -184,7 +184,11 @@ namespace Host
             PoweredObject po = door.gameObject.AddComponent<PoweredObject>();
             po.poweringSlot = slot;
             po.powered = true;
-            B.Set(slot, "targets", new PoweredObject[] { po });
+            // The toggle switch runs on the slot's power too (its unpoweredMessage while the orb is out).
+            toggle.unpoweredMessage = "The switch is dead. It has no power.";
+            PoweredObject switchPower = toggle.gameObject.AddComponent<PoweredObject>();
+            switchPower.poweringSlot = slot;
+            B.Set(slot, "targets", new PoweredObject[] { po, switchPower });
         }
 
         static void BuildOfferingBowl()
