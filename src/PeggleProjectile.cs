@@ -59,6 +59,10 @@ public class PeggleProjectile : Projectile
                 Damage dmg = new Damage(gameObject, totalDamage);
 
                 hit.collider.GetComponent<Enemy>().TakeDamage(dmg);
+
+                // Moves on into the enemy, so the next frame's ray starts inside it and does not
+                // hit the same enemy again.
+                transform.Translate(translation, Space.World);
             }
             else
             {

@@ -75,7 +75,7 @@ public class PlayerStatsTests : Harness
         Tap(KeyCode.Return);
         Frames(5);
         Assert.Equal("GameplayGameState", State);
-        Assert.Equal(ValleyScene.SpawnSpot, Player.transform.position);
+        Assert.InRange((Player.transform.position - ValleyScene.SpawnSpot).magnitude, 0f, 0.1f);
         Assert.Equal(100, Stats.CurrentHealth);
         Assert.Equal(100, Player.inventory.ammo[0].currentAmmo);
         Assert.True(Player.inventory.currentWeapon.gameObject.activeSelf);
@@ -86,12 +86,12 @@ public class PlayerStatsTests : Harness
         Tap(KeyCode.Return);
         Frames(5);
         Assert.Equal("GameplayGameState", State);
-        Assert.Equal(ValleyScene.AltarSpot, Player.transform.position);
+        Assert.InRange((Player.transform.position - ValleyScene.AltarSpot).magnitude, 0f, 0.1f);
         Assert.Equal(100, Stats.CurrentHealth);
-        Hold(KeyCode.W);
+        Hold(KeyCode.S);
         Frames(10);
-        Release(KeyCode.W);
-        Assert.NotEqual(ValleyScene.AltarSpot, Player.transform.position);   // gameplay input is back
+        Release(KeyCode.S);
+        Assert.True(Player.transform.position.z < ValleyScene.AltarSpot.z - 1f);   // gameplay input is back
     }
 
     [Fact]

@@ -152,7 +152,7 @@ public class WeaponTests : Harness
     public void ReloadRefillsFromReserveNeverPastItAndEmptyFireStartsOne()
     {
         Ready(ValleyScene.SpawnSpot, 0, KeyCode.Alpha2);
-        for (int i = 0; i < 3; i++) { Tap(KeyCode.Mouse0); Seconds(0.3f); }
+        for (int i = 0; i < 3; i++) { Seconds(0.3f); Tap(KeyCode.Mouse0); }
         Assert.Equal(9, Gun.currentAmmoInMag);
         Assert.Equal(3, Live("Casing(Clone)"));   // EjectCasting in the fire clip
         Inv.ammo[0].currentAmmo = 2;

@@ -6,6 +6,7 @@
 // spot is where the player's transform goes (capsule centre, 1.05 above the floor it stands on);
 // "facing +z" spots have their station 2.5 m ahead, inside the interact ray's reach.
 //   Spawn "default"           (0, 1.05, 0), facing +z. The avenue runs north along x = 0.
+//   Lookout (-4, 2, 0): an empty object with SimpleSmoothMouseLook (no collider).
 //   Avenue triggers (8 m wide across x = 0): location z = 20, message z = 35, music z = 50
 //     (plays the "Valley Ambience" clip), music stop z = 120 (no track: stops the music).
 //   Transition zone to "Outskirts": (0, 2, 140), 8 x 4 x 2; its landmark (0, 0, 140).
