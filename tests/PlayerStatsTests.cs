@@ -177,5 +177,15 @@ public class PlayerStatsTests : Harness
         Seconds(1);
         Assert.InRange(Stats.CurrentEnergy, 84f, 86f);   // 10 a second while down
         Assert.Contains("Energy Counter: \"8", Screen);
+
+        // Met farther out than the perfect window, a bullet is only reflected off the shield.
+        ClearLog();
+        Place(ValleyScene.RangedSpot + new Vector3(0, 0, 0.2f));
+        Until(() => Log.Contains("Ranged Enemy ranged attacking"));
+        Tap(KeyCode.Mouse1);
+        Until(() => (bullet = Engine.Live<BulletProjectile>().FirstOrDefault()) != null, 20);
+        Until(() => bullet.GetComponent<Rigidbody>().velocity.z > 0, 50);
+        Assert.DoesNotContain("Perfect Parry!", Log);
+        Assert.Equal(25f, Stats.CurrentShields);
     }
 }

@@ -6,6 +6,7 @@ using Xunit;
 
 public class WeaponTests : Harness
 {
+    static readonly Vector3 SouthWall = new Vector3(0, 1.05f, -28.5f);   // facing 180: the wall 1 m ahead
     static PlayerInventory Inv => Player.inventory;
     static BaseWeapon Gun => Inv.currentWeapon;
 
@@ -94,9 +95,9 @@ public class WeaponTests : Harness
     [Fact]
     public void ShotgunPressSpendsOneShellFiresAllPelletsAndThrowsShells()
     {
-        Ready(ValleyScene.SpawnSpot, 0, KeyCode.Alpha4);
+        Ready(SouthWall, 180, KeyCode.Alpha4);   // point-blank, so no pellet flies over the wall
         Tap(KeyCode.Mouse0);
-        Assert.Equal(6, Count("Fired and hit"));
+        Assert.Equal(6, Count("Fired and hit Wall South"));
         Assert.Equal(5, Gun.currentAmmoInMag);
         Seconds(0.3f);   // the pump's SpawnShells event
         Assert.Equal(3, Live("Shell(Clone)"));
@@ -114,7 +115,7 @@ public class WeaponTests : Harness
         Assert.Contains("Melee Enemy took 25 damage.", Log);
         Assert.Equal(before - 25, melee.health);
         Assert.Equal("PickaxeGore", Gun.audio.lastOneShot.name);
-        Place(new Vector3(0, 1.05f, -29f), 180);   // at the south wall
+        Place(SouthWall, 180);
         Seconds(1);
         Tap(KeyCode.Mouse0);
         Seconds(0.3f);

@@ -105,8 +105,10 @@ namespace Host
             Renderer(go, material);
             Parryable parry = go.AddComponent<Parryable>();
             parry.highlightMaterial = Mat("ParryHighlight");
-            parry.minParryDistance = 0f;
-            parry.maxParryDistance = 3f;
+            // The perfect window is the near part of the raised shield's reach: a shot that meets
+            // the shield farther out is only reflected.
+            parry.minParryDistance = 1.5f;
+            parry.maxParryDistance = 1.75f;
             parry.totalParryWiggleRoomWindow = 0.1f;
             return go;
         }
