@@ -49,7 +49,5 @@ namespace UnityEngine
                 EngineLifecycle.EnabledChanged(this);
             }
         }
-
-        public bool isActiveAndEnabled => m_Enabled && m_GameObject != null && m_GameObject.activeInHierarchy;
     }
 }

@@ -16,8 +16,6 @@ namespace UnityEngine
 
         public void StopCoroutine(IEnumerator routine) => EngineCoroutines.Stop(this, routine);
 
-        public void StopAllCoroutines() => EngineCoroutines.StopAll(this);
-
         // Calls methodName on this behaviour after `time` seconds of scaled time.
         public void Invoke(string methodName, float time) => EngineCoroutines.AddInvoke(this, methodName, time);
     }

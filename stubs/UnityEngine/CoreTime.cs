@@ -24,7 +24,6 @@ namespace UnityEngine
 
         public static float deltaTime => s_Delta;
         public static float fixedDeltaTime => s_Delta;
-        public static float unscaledDeltaTime => Step;
         public static float time => (float)s_Time;
         public static float unscaledTime => (float)s_Unscaled;
         public static float timeSinceLevelLoad => (float)(s_Time - s_LevelStart);

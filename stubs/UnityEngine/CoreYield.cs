@@ -36,6 +36,5 @@ namespace UnityEngine
         internal bool m_Done;
         public bool isDone => m_Done;
         public float progress => m_Done ? 1f : 0f;
-        public bool allowSceneActivation { get; set; } = true;
     }
 }

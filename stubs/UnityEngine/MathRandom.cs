@@ -15,8 +15,6 @@ namespace UnityEngine
             Engine.OnReset += () => rng = new System.Random(DefaultSeed);
         }
 
-        public static void InitState(int seed) { rng = new System.Random(seed); }
-
         public static float value => (float)rng.NextDouble();
 
         public static int Range(int minInclusive, int maxExclusive)
@@ -38,18 +36,5 @@ namespace UnityEngine
                 return new Vector2((float)(Math.Cos(a) * r), (float)(Math.Sin(a) * r));
             }
         }
-
-        public static Vector3 onUnitSphere
-        {
-            get
-            {
-                double zz = rng.NextDouble() * 2 - 1;
-                double a = rng.NextDouble() * 2 * Math.PI;
-                double r = Math.Sqrt(1 - zz * zz);
-                return new Vector3((float)(Math.Cos(a) * r), (float)(Math.Sin(a) * r), (float)zz);
-            }
-        }
-
-        public static Vector3 insideUnitSphere => onUnitSphere * (float)Math.Pow(rng.NextDouble(), 1.0 / 3.0);
     }
 }

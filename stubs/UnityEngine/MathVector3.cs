@@ -75,14 +75,6 @@ namespace UnityEngine
         public static Vector3 Reflect(Vector3 inDirection, Vector3 inNormal) =>
             inDirection - 2f * Dot(inNormal, inDirection) * inNormal;
 
-        public static Vector3 Project(Vector3 v, Vector3 onNormal)
-        {
-            float sq = Dot(onNormal, onNormal);
-            return sq < Mathf.Epsilon ? zero : onNormal * (Dot(v, onNormal) / sq);
-        }
-
-        public static Vector3 ProjectOnPlane(Vector3 v, Vector3 planeNormal) => v - Project(v, planeNormal);
-
         public static float Angle(Vector3 from, Vector3 to)
         {
             float denom = (float)Math.Sqrt(from.sqrMagnitude * to.sqrMagnitude);

@@ -9,16 +9,10 @@ namespace UnityEngine
         [SerializeField] private Vector3 m_Center = Vector3.zero;
         [SerializeField] private float m_Radius = 0.5f;
         [SerializeField] private float m_Height = 2f;
-        [SerializeField] private float m_SkinWidth = 0.08f;
-        [SerializeField] private float m_StepOffset = 0.3f;
-        [SerializeField] private float m_SlopeLimit = 45f;
 
         public Vector3 center { get { return m_Center; } set { m_Center = value; } }
         public float radius { get { return m_Radius; } set { m_Radius = value; } }
         public float height { get { return m_Height; } set { m_Height = value; } }
-        public float skinWidth { get { return m_SkinWidth; } set { m_SkinWidth = value; } }
-        public float stepOffset { get { return m_StepOffset; } set { m_StepOffset = value; } }
-        public float slopeLimit { get { return m_SlopeLimit; } set { m_SlopeLimit = value; } }
 
         [field: NonSerialized] public bool isGrounded { get; private set; }
         [field: NonSerialized] public Vector3 velocity { get; private set; }

@@ -7,7 +7,6 @@ namespace UnityEngine
         public Vector3 normal { get; internal set; }
         public Collider thisCollider { get; internal set; }
         public Collider otherCollider { get; internal set; }
-        public float separation { get; internal set; }
     }
 
     public class Collision
@@ -27,7 +26,6 @@ namespace UnityEngine
         public GameObject gameObject => collider != null ? collider.gameObject : null;
         public Transform transform => collider != null ? collider.transform : null;
         public Vector3 relativeVelocity { get; }
-        public int contactCount => m_Contacts.Length;
         public ContactPoint[] contacts => (ContactPoint[])m_Contacts.Clone();
         public ContactPoint GetContact(int index) => m_Contacts[index];
     }

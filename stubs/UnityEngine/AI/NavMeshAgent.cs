@@ -15,11 +15,5 @@ namespace UnityEngine.AI
         public Vector3 velocity => Vector3.zero;
 
         public Vector3 destination { get => target; set => target = value; }
-
-        public bool SetDestination(Vector3 target)
-        {
-            this.target = target;
-            return enabled && gameObject.activeInHierarchy;
-        }
     }
 }

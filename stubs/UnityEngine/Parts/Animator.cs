@@ -60,9 +60,6 @@ namespace UnityEngine
         /// <summary>Host side: the current state's name (null when there are no states).</summary>
         public string CurrentState { get { Ready(); return current?.name; } }
 
-        /// <summary>Host side: seconds into the current state.</summary>
-        public float CurrentTime => time;
-
         // ---- Unity API ----
 
         public float speed
@@ -98,7 +95,6 @@ namespace UnityEngine
         public void SetFloat(string name, float value) { if (Ready()) floats[name] = value; }
         public float GetFloat(string name) { Ready(); return floats.TryGetValue(name, out float v) ? v : 0f; }
         public void SetInteger(string name, int value) { if (Ready()) ints[name] = value; }
-        public int GetInteger(string name) { Ready(); return ints.TryGetValue(name, out int v) ? v : 0; }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
         {

@@ -47,31 +47,6 @@ namespace UnityEngine
         /// <summary>Host side: the last clip given to PlayOneShot (null clips are not recorded).</summary>
         public AudioClip lastOneShot => m_LastOneShot;
 
-        /// <summary>Host side: the clips of this source's one-shots that are still playing, oldest first.</summary>
-        public IEnumerable<AudioClip> playingOneShots
-        {
-            get
-            {
-                var clips = new List<AudioClip>();
-                if (Active) foreach (Sound o in oneShots) clips.Add(o.clip);
-                return clips;
-            }
-        }
-
-        /// <summary>Host side: clips started by PlayClipAtPoint that are still playing.</summary>
-        public static IEnumerable<AudioClip> playingClipsAtPoint
-        {
-            get
-            {
-                var clips = new List<AudioClip>();
-                foreach (Sound o in pointSounds) clips.Add(o.clip);
-                return clips;
-            }
-        }
-
-        /// <summary>Host side: seconds into the clip set by Play.</summary>
-        public float playbackTime => position;
-
         private bool Active => enabled && gameObject.activeInHierarchy;
 
         public void Play()

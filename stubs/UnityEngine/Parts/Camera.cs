@@ -42,11 +42,9 @@ namespace UnityEngine
 
         public CameraClearFlags clearFlags { get => m_ClearFlags; set => m_ClearFlags = value; }
         public int cullingMask { get => m_CullingMask; set => m_CullingMask = value; }
-        public float fieldOfView { get => m_FieldOfView; set => m_FieldOfView = value; }
 
         /// <summary>Host side: the shader set by SetReplacementShader (null after Reset).</summary>
         public Shader replacementShader => replacement;
-        public string replacementShaderTag => replacementTag;
 
         public void SetReplacementShader(Shader shader, string replacementTag)
         {

@@ -23,12 +23,6 @@ namespace UnityEngine
             set => SetColor("_Color", value);
         }
 
-        public Vector2 mainTextureOffset
-        {
-            get => GetTextureOffset("_MainTex");
-            set => SetTextureOffset("_MainTex", value);
-        }
-
         public void SetFloat(string name, float value) { floats[name] = value; }
         public float GetFloat(string name) => floats.TryGetValue(name, out float v) ? v : 0f;
 

@@ -74,8 +74,5 @@ namespace UnityEngine
             for (int i = 0; i < n; i++) positions[i] = m_Positions[i];
             return n;
         }
-
-        public Vector3 GetPosition(int index) =>
-            index >= 0 && index < m_Positions.Count ? m_Positions[index] : Vector3.zero;
     }
 }

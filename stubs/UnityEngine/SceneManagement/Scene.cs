@@ -19,7 +19,6 @@ namespace UnityEngine.SceneManagement
 
         public string name => m_Data?.Name;
         public bool isLoaded => m_Data != null && m_Data.Loaded;
-        public bool IsValid() => m_Data != null && m_Data.Loaded;
         public int handle => m_Data != null ? m_Data.Handle : 0;
 
         public static bool operator ==(Scene a, Scene b) => ReferenceEquals(a.m_Data, b.m_Data);

@@ -8,24 +8,6 @@ namespace UnityEngine.UI
 
         public virtual Color color { get => m_Color; set => m_Color = value; }
         public virtual bool raycastTarget { get => m_RaycastTarget; set => m_RaycastTarget = value; }
-
-        /// <summary>
-        /// Host side: whether a player would see it: enabled on an active object, under an enabled
-        /// Canvas, not fully transparent, and no enabled CanvasGroup above it with alpha 0.
-        /// </summary>
-        public bool IsVisible()
-        {
-            if (!enabled || !gameObject.activeInHierarchy || color.a <= 0f) return false;
-            bool onCanvas = false;
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                CanvasGroup group = t.GetComponent<CanvasGroup>();
-                if (group != null && group.enabled && group.alpha <= 0f) return false;
-                Canvas canvas = t.GetComponent<Canvas>();
-                if (canvas != null && canvas.enabled) onCanvas = true;
-            }
-            return onCanvas;
-        }
     }
 
     public abstract class MaskableGraphic : Graphic

@@ -12,12 +12,8 @@ namespace UnityEngine.Video
         /// <summary>Host side: the video's length in seconds; 0 plays until Stop.</summary>
         public float length;
 
-        [SerializeField] private bool m_IsLooping;
-
         [System.NonSerialized] private bool playing;
         [System.NonSerialized] private float position;
-
-        public bool isLooping { get => m_IsLooping; set => m_IsLooping = value; }
 
         public bool isPlaying => playing && enabled && gameObject.activeInHierarchy;
 
@@ -43,8 +39,8 @@ namespace UnityEngine.Video
             if (!playing || length <= 0f) return;
             position += deltaTime;
             if (position < length) return;
-            position = m_IsLooping ? position % length : 0f;
-            if (!m_IsLooping) playing = false;
+            position = 0f;
+            playing = false;
             loopPointReached?.Invoke(this);
         }
 
