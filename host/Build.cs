@@ -2,6 +2,8 @@
 using System;
 using System.Reflection;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 
 namespace Host
 {
@@ -51,6 +53,58 @@ namespace Host
         public static T Data<T>() where T : ScriptableObject
         {
             return ScriptableObject.CreateInstance<T>();
+        }
+
+        // Placeholder art and sound: blank, named.
+        public static AudioClip Clip(string name, float length = 0.5f) { return new AudioClip(name, length); }
+        public static Sprite Icon(string name) { return new Sprite(name); }
+        public static Material Mat(string name) { return new Material(name); }
+
+        public static MeshRenderer Renderer(GameObject go, string material)
+        {
+            MeshRenderer r = go.AddComponent<MeshRenderer>();
+            r.material = Mat(material);
+            return r;
+        }
+
+        public static AudioSource Audio(GameObject go, AudioClip clip = null, bool loop = false)
+        {
+            AudioSource a = go.AddComponent<AudioSource>();
+            a.clip = clip;
+            a.loop = loop;
+            return a;
+        }
+
+        public static AnimationEvent Event(float time, string method)
+        {
+            return new AnimationEvent { time = time, functionName = method };
+        }
+
+        public static Image Img(string name, Transform parent, string sprite)
+        {
+            Image image = Obj(name, parent).AddComponent<Image>();
+            if (sprite != "") image.sprite = Icon(sprite);
+            return image;
+        }
+
+        /// <summary>A menu scene's camera (tagged MainCamera), EventSystem and canvas with a CanvasGroup.</summary>
+        public static Canvas MenuCanvas(string camera, string canvas, out Camera cam)
+        {
+            GameObject camObj = Obj(camera, new Vector3(0f, 1f, -10f));
+            camObj.tag = "MainCamera";
+            cam = camObj.AddComponent<Camera>();
+            Obj("EventSystem").AddComponent<EventSystem>();
+            Canvas c = Obj(canvas).AddComponent<Canvas>();
+            c.gameObject.AddComponent<CanvasGroup>();
+            return c;
+        }
+
+        /// <summary>A menu button: Image + Button with a Text label child.</summary>
+        public static Button MenuButton(string name, string label, Transform parent)
+        {
+            Button button = Img(name, parent, "MenuButton").gameObject.AddComponent<Button>();
+            Obj("Label", button.transform).AddComponent<Text>().text = label;
+            return button;
         }
     }
 }

@@ -60,6 +60,7 @@ namespace Host
             {
                 BaseWeapon w = pc.inventory.currentWeapon;
                 sb.Append(" | weapon " + w.type + " (" + (w.gameObject.activeSelf ? w.currentState.ToString() : "put away") + ")");
+                sb.Append(" held at " + V(w.transform.localPosition) + " turned " + V(w.transform.localEulerAngles));
                 if (w.ammoType != AmmoType.AmmoTypes.None)
                 {
                     sb.Append(" ammo " + w.currentAmmoInMag + " | " + pc.inventory.ammo[(int)w.ammoType].currentAmmo + " " + w.ammoType);

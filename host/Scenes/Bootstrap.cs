@@ -7,6 +7,7 @@ using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using B = Host.Build;
+using static Host.Build;
 
 namespace Host
 {
@@ -38,7 +39,6 @@ namespace Host
 
             DebugManager debug = B.Obj("DebugManager", go.transform).AddComponent<DebugManager>();
             debug.enableDebugCheats = true;
-            B.Set(debug, "pistolPrefab", Prefabs.Get("Handgun"));
             B.Set(debug, "arPrefab", Prefabs.Get("Rifle"));
             B.Set(debug, "shotgunPrefab", Prefabs.Get("Shotgun"));
             B.Set(debug, "peggleGunPrefab", Prefabs.Get("Peggle Gun"));
@@ -136,9 +136,6 @@ namespace Host
             PlayerInventory inventory = inv.AddComponent<PlayerInventory>();
             inventory.pickaxePrefab = Prefabs.Get("Pickaxe");
             inventory.handgunPrefab = Prefabs.Get("Handgun");
-            inventory.riflePrefab = Prefabs.Get("Rifle");
-            inventory.shotgunPrefab = Prefabs.Get("Shotgun");
-            inventory.peggleGunPrefab = Prefabs.Get("Peggle Gun");
             foreach (string container in new[] { "Weapons", "Offhands", "QuestItems", "Upgrades", "Abilities", "Keys" })
             {
                 B.Obj(container, inv.transform);
@@ -177,7 +174,6 @@ namespace Host
             d.staminaRechargeTime = 1f;
             d.dashStaminaCost = 20;
             d.doubleJumpStaminaCost = 10;
-            d.maxMantleDistance = 1f;
             d.maxClimbHeight = 2f;
             d.minClimbHeight = 0.5f;
             d.interactRange = 3f;
@@ -223,19 +219,9 @@ namespace Host
             }
 
             // Health, shields, flask.
-            ui.healthPanel = Img("Health Panel", root, "HealthPanel");
-            ui.healthUI = B.Obj("HealthUI", ui.healthPanel.transform).AddComponent<HealthUI>();
-            B.Set(ui.healthUI, "text", Tmp("Health Text", ui.healthUI.transform, ""));
-            B.Set(ui.healthUI, "pips", Pips("Health Pip", ui.healthUI.transform, 10));
-
-            ui.shieldPanel = Img("Shield Panel", root, "ShieldPanel");
-            ui.shieldUI = B.Obj("ShieldUI", ui.shieldPanel.transform).AddComponent<ShieldUI>();
-            B.Set(ui.shieldUI, "text", Tmp("Shield Text", ui.shieldUI.transform, ""));
-            B.Set(ui.shieldUI, "pips", Pips("Shield Pip", ui.shieldUI.transform, 10));
-
-            ui.flaskPanel = Img("Flask Panel", root, "FlaskPanel");
-            ui.flaskUI = B.Obj("FlaskUI", ui.flaskPanel.transform).AddComponent<FlaskUI>();
-            B.Set(ui.flaskUI, "pips", Pips("Flask Pip", ui.flaskUI.transform, 5));
+            ui.healthUI = PipPanel<HealthUI>("Health", root, 10, true, out ui.healthPanel);
+            ui.shieldUI = PipPanel<ShieldUI>("Shield", root, 10, true, out ui.shieldPanel);
+            ui.flaskUI = PipPanel<FlaskUI>("Flask", root, 5, false, out ui.flaskPanel);
 
             // Power orb timer.
             ui.powerOrbTimerUI = B.Obj("PowerOrbTimerUI", root).AddComponent<PowerOrbTimerUI>();
@@ -286,7 +272,7 @@ namespace Host
 
             // Fade to black, on its own canvas above the rest; clear until a fade.
             GameObject fadeCanvas = B.Obj("Fade Canvas");
-            ui.fadeToBlackCanvas = fadeCanvas.AddComponent<Canvas>();
+            fadeCanvas.AddComponent<Canvas>();
             ui.fadeToBlack = Img("Fade To Black", fadeCanvas.transform, "");
             ui.fadeToBlack.color = new Color(0f, 0f, 0f, 0f);
         }
@@ -295,18 +281,18 @@ namespace Host
         {
             GameObject inv = B.Obj("Inventory UI", root);
             ui.inventoryUI = inv;
-            ui.inventoryPanel = Img("Inventory Panel", inv.transform, "InventoryPanel");
-            Transform panel = ui.inventoryPanel.transform;
+            Transform panel = Img("Inventory Panel", inv.transform, "InventoryPanel").transform;
 
-            ui.healthIcon = Img("Health Icon", panel, "HealthIcon");
+            // Icons and the flask counter are only shown (UIManager never updates them).
+            Img("Health Icon", panel, "HealthIcon");
             ui.healthCounter = Tmp("Health Upgrades", panel, "0");
-            ui.shieldIcon = Img("Shield Icon", panel, "ShieldIcon");
+            Img("Shield Icon", panel, "ShieldIcon");
             ui.shieldCounter = Tmp("Shield Upgrades", panel, "0");
-            ui.flaskIcon = Img("Flask Icon", panel, "FlaskIcon");
-            ui.flaskCounter = Tmp("Flask Counter", panel, "0");
-            ui.offhandIcon = Img("Offhand Icon", panel, "OffhandIcon");
-            ui.questItemIcon = Img("Quest Item Icon", panel, "QuestItemIcon");
-            ui.keyIcon = Img("Key Icon", panel, "KeyIcon");
+            Img("Flask Icon", panel, "FlaskIcon");
+            Tmp("Flask Counter", panel, "0");
+            Img("Offhand Icon", panel, "OffhandIcon");
+            Img("Quest Item Icon", panel, "QuestItemIcon");
+            Img("Key Icon", panel, "KeyIcon");
             ui.scrapCounter = Tmp("Scrap Counter", panel, "0");
             ui.lumeniteCounter = Tmp("Lumenite Counter", panel, "0");
             ui.descriptionText = Tmp("Description Text", panel, "");
@@ -345,18 +331,21 @@ namespace Host
 
         // ---- small builders ----
 
-        static Image Img(string name, Transform parent, string sprite)
-        {
-            Image image = B.Obj(name, parent).AddComponent<Image>();
-            if (sprite != "") image.sprite = new Sprite(sprite);
-            return image;
-        }
-
         static TextMeshProUGUI Tmp(string name, Transform parent, string text)
         {
             TextMeshProUGUI t = B.Obj(name, parent).AddComponent<TextMeshProUGUI>();
             t.text = text;
             return t;
+        }
+
+        /// <summary>A panel image with its pip counter (HealthUI, ShieldUI, FlaskUI): pips and, for some, a text.</summary>
+        static T PipPanel<T>(string kind, Transform root, int pips, bool text, out Image panel) where T : MonoBehaviour
+        {
+            panel = Img(kind + " Panel", root, kind + "Panel");
+            T counter = B.Obj(kind + "UI", panel.transform).AddComponent<T>();
+            if (text) B.Set(counter, "text", Tmp(kind + " Text", counter.transform, ""));
+            B.Set(counter, "pips", Pips(kind + " Pip", counter.transform, pips));
+            return counter;
         }
 
         static Image[] Pips(string name, Transform parent, int count)

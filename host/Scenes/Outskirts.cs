@@ -37,7 +37,7 @@ namespace Host
 
             GameObject end = V.Trigger("Demo End Trigger", DemoEndCenter, new Vector3(20f, 4f, 2f));
             DemoEndTrigger demoEnd = end.AddComponent<DemoEndTrigger>();
-            demoEnd.audioSource = V.Audio(end, V.Clip("Demo End Sting", 4f));
+            demoEnd.audioSource = B.Audio(end, B.Clip("Demo End Sting", 4f));
 
             GameObject zoneObj = V.Trigger("Transition Zone to Valley", ZoneCenter, new Vector3(8f, 4f, 2f));
             LevelTransitionZone zone = zoneObj.AddComponent<LevelTransitionZone>();

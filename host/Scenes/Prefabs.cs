@@ -1,9 +1,8 @@
 // Prefabs and data assets built in code (prefab and asset files are not written): the objects the
-// scenes hand to the scripts' prefab fields. The list of names is in Prefabs.Names; see also the
-// partial files PrefabsWeapons.cs, PrefabsProjectiles.cs, PrefabsItems.cs.
+// scenes hand to the scripts' prefab fields; see also the partial files PrefabsWeapons.cs,
+// PrefabsProjectiles.cs, PrefabsItems.cs.
 using System.Collections.Generic;
 using UnityEngine;
-using B = Host.Build;
 
 namespace Host
 {
@@ -11,8 +10,8 @@ namespace Host
     {
         static readonly Dictionary<string, GameObject> all = new Dictionary<string, GameObject>();
 
-        // Layers my prefabs use: 2 = Ignore Raycast, 8 = Player (where the scenes put the player),
-        // 9 = Shield (the offhand shield). Shots and bounces ignore all three.
+        // Layers the prefabs and scenes use: 2 = Ignore Raycast, 8 = Player (where the scenes put
+        // the player), 9 = Shield (the offhand shield). Shots and bounces ignore all three.
         public const int IgnoreRaycastLayer = 2;
         public const int PlayerLayer = 8;
         public const int ShieldLayer = 9;
@@ -43,31 +42,10 @@ namespace Host
             throw new KeyNotFoundException("No prefab named \"" + name + "\" (Prefabs.Build not run, or a wrong name)");
         }
 
-        public static bool Has(string name) { return all.ContainsKey(name); }
-
-        public static IEnumerable<string> Names { get { return all.Keys; } }
-
         static GameObject Register(GameObject go)
         {
             all[go.name] = go;
             return go;
-        }
-
-        // Placeholder art: blank, named.
-        static AudioClip Clip(string name, float length = 0.5f) { return new AudioClip(name, length); }
-        static Sprite Icon(string name) { return new Sprite(name); }
-        static Material Mat(string name) { return new Material(name); }
-
-        static MeshRenderer Renderer(GameObject go, string material)
-        {
-            MeshRenderer r = go.AddComponent<MeshRenderer>();
-            r.material = Mat(material);
-            return r;
-        }
-
-        static AnimationEvent Event(float time, string method)
-        {
-            return new AnimationEvent { time = time, functionName = method };
         }
     }
 }

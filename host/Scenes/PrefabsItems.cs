@@ -4,6 +4,7 @@
 using TMPro;
 using UnityEngine;
 using B = Host.Build;
+using static Host.Build;
 using UnityEngine.UI;
 
 namespace Host
@@ -16,9 +17,7 @@ namespace Host
             GameObject dj = B.Obj("Double Jump");
             DoubleJump doubleJump = dj.AddComponent<DoubleJump>();
             doubleJump.type = BaseAbility.AbilityType.DoubleJump;
-            AbilityInventoryItem djItem = dj.AddComponent<AbilityInventoryItem>();
-            SetItem(djItem, "Double Jump", "Jump again while in the air.");
-            djItem.ability = doubleJump;
+            Item<AbilityInventoryItem>(dj, "Jump again while in the air.").ability = doubleJump;
             Register(dj);
 
             GameObject uv = B.Obj("Umbral Vessel");
@@ -27,9 +26,7 @@ namespace Host
             B.Set(flask, "maxUses", 3);
             flask.healAmount = 25;
             flask.uses = 3;
-            AbilityInventoryItem uvItem = uv.AddComponent<AbilityInventoryItem>();
-            SetItem(uvItem, "Umbral Vessel", "A flask of dark water. Drink it to heal. Altars refill it.");
-            uvItem.ability = flask;
+            Item<AbilityInventoryItem>(uv, "A flask of dark water. Drink it to heal. Altars refill it.").ability = flask;
             Register(uv);
 
             // Offhand shield: raised by UseOffhandItem; its trigger, tagged Shield, turns enemy
@@ -47,40 +44,36 @@ namespace Host
             shield.shieldCollider = shCol;
             GameObject shMesh = B.Obj("ShieldMesh", sh.transform);
             shield.shieldRenderer = Renderer(shMesh, "Shield");
-            OffhandInventoryItem shItem = sh.AddComponent<OffhandInventoryItem>();
-            SetItem(shItem, "Offhand Shield", "A light shield. Raise it to turn back enemy shots; time it well to send them back at the shooter.");
-            shItem.offhand = shield;
+            Item<OffhandInventoryItem>(sh, "A light shield. Raise it to turn back enemy shots; time it well to send them back at the shooter.").offhand = shield;
             Register(sh);
 
             // Quest items: found by their item's name (HasQuestItem, RemoveQuestItemFromInventory).
             GameObject orb = B.Obj("Power Orb");
             PowerOrb powerOrb = orb.AddComponent<PowerOrb>();
             powerOrb.totalChargeTime = 30f;
-            QuestInventoryItem orbItem = orb.AddComponent<QuestInventoryItem>();
-            SetItem(orbItem, "Power Orb", "A humming orb of stored power. Its charge runs out if it is kept out of a slot too long.");
-            powerOrb.inventoryItem = orbItem;
+            powerOrb.inventoryItem = Item<QuestInventoryItem>(orb, "A humming orb of stored power. Its charge runs out if it is kept out of a slot too long.");
             Register(orb);
 
             GameObject bone = B.Obj("Blackened Bone Offering");
             bone.AddComponent<BaseQuestItem>();
-            QuestInventoryItem boneItem = bone.AddComponent<QuestInventoryItem>();
-            SetItem(boneItem, "Blackened Bone Offering", "A charred bone. Something might accept it as an offering.");
+            Item<QuestInventoryItem>(bone, "A charred bone. Something might accept it as an offering.");
             Register(bone);
 
             // Key: KeyPickup sets keyName on the instance.
             GameObject key = B.Obj("Key");
             Key k = key.AddComponent<Key>();
-            KeyInventoryItem keyItem = key.AddComponent<KeyInventoryItem>();
-            SetItem(keyItem, "Key", "A key. It opens a locked door somewhere.");
-            k.inventoryItem = keyItem;
+            k.inventoryItem = Item<KeyInventoryItem>(key, "A key. It opens a locked door somewhere.");
             Register(key);
         }
 
-        static void SetItem(BaseInventoryItem item, string name, string description)
+        /// <summary>Adds the inventory item, named as its object (BaseInventoryItem.name, the field the inventory looks up).</summary>
+        static T Item<T>(GameObject go, string description) where T : BaseInventoryItem
         {
-            item.name = name;   // BaseInventoryItem.name (the field the inventory looks up)
+            T item = go.AddComponent<T>();
+            item.name = go.name;
             item.description = description;
-            item.icon = Icon(name + "Icon");
+            item.icon = Icon(go.name + "Icon");
+            return item;
         }
 
         static void BuildPickups()

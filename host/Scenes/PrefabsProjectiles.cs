@@ -2,6 +2,7 @@
 // and casings, the Peggle Gun's projectile, enemy bullets and rockets, and the explosion.
 using UnityEngine;
 using B = Host.Build;
+using static Host.Build;
 
 namespace Host
 {
@@ -37,7 +38,6 @@ namespace Host
             pp.speed = 30f;
             pp.range = 100f;
             pp.maxBounces = 3;
-            pp.damageMultiplierPerBounce = 1f;
             pp.physicsLayers = ShotMask;
             pp.impactPrefab = impact;
             GameObject trailObj = B.Obj("Trail", peggle.transform);
@@ -46,7 +46,6 @@ namespace Host
             trailMat.color = Color.white;
             trail.material = trailMat;
             PeggleProjectileTrail ppt = trailObj.AddComponent<PeggleProjectileTrail>();
-            ppt.trail = trail;
             ppt.trailMat = trailMat;
             ppt.trailFadeTime = 1f;
             pp.trail = trail;
@@ -69,7 +68,6 @@ namespace Host
             bp.speed = 20f;
             bp.maxDamage = 10;
             bp.impactPrefab = impact;
-            bp.parryable = bullet.GetComponent<Parryable>();
 
             // Rocket: explodes on contact with anything but shields and enemy projectiles.
             GameObject rocket = Register(MakeEnemyProjectile("Rocket", 0.25f, "Rocket"));
@@ -79,7 +77,6 @@ namespace Host
             rp.damageRadius = 4f;
             rp.explosionPrefab = explosion;
             rp.impactPrefab = impact;
-            rp.parryable = rocket.GetComponent<Parryable>();
         }
 
         static GameObject MakeShell(string name)
@@ -109,7 +106,6 @@ namespace Host
             // the shield farther out is only reflected.
             parry.minParryDistance = 1.5f;
             parry.maxParryDistance = 1.75f;
-            parry.totalParryWiggleRoomWindow = 0.1f;
             return go;
         }
     }

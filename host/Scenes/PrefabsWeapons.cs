@@ -4,6 +4,7 @@
 // WeaponAnimationEvents.
 using UnityEngine;
 using B = Host.Build;
+using static Host.Build;
 
 namespace Host
 {
@@ -41,7 +42,6 @@ namespace Host
             d.smoothRotation = 0.1f;
             d.tiltAngle = 2f;
             d.spreadX = spread;
-            d.spreadY = spread;
             d.fireSFX = new AudioClip[] { Clip(sfx + "Fire1", 0.3f), Clip(sfx + "Fire2", 0.3f) };
             d.reloadSFX = Clip(sfx + "Reload", reloadTime);
             d.dryFireSFX = Clip(sfx + "DryFire", 0.2f);
@@ -72,25 +72,18 @@ namespace Host
             bob.amplitude = 0.02f;
             bob.period = 0.2f;
 
-            WeaponInventoryItem item = go.AddComponent<WeaponInventoryItem>();
+            WeaponInventoryItem item = Item<WeaponInventoryItem>(go, description);
             TWeapon weapon = go.AddComponent<TWeapon>();
             fire = go.AddComponent<TFire>();
-            BaseReloadType reload = go.AddComponent<BaseReloadType>();
+            go.AddComponent<BaseReloadType>();
             WeaponSway sway = go.AddComponent<WeaponSway>();
             WeaponRecoil recoil = go.AddComponent<WeaponRecoil>();
             go.AddComponent<AudioSource>();
-
-            item.name = name;
-            item.description = description;
-            item.icon = Icon(name + "Icon");
             item.weapon = weapon;
 
+            // BaseWeapon.Awake finds fire, reload, sway, anim and muzzleFlash itself.
             weapon.data = data;
             weapon.recoil = recoil;
-            weapon.sway = sway;
-            weapon.fire = fire;
-            weapon.reload = reload;
-            weapon.anim = anim;
             sway.owner = weapon;
             recoil.owner = weapon;
 
@@ -114,17 +107,16 @@ namespace Host
             flash.muzzleFlash = flashObj;
             flash.muzzleRenderer = flashObj.GetComponent<MeshRenderer>();
             flash.flashSprites = new Material[] { Mat("MuzzleFlash1"), Mat("MuzzleFlash2"), Mat("MuzzleFlash3") };
-            weapon.GetComponent<BaseWeapon>().muzzleFlash = flash;
             B.Set(fire, "hasMuzzleFlash", true);
         }
 
         /// <summary>A pool of casings (EjectCasting) or shells (SpawnShells) with its spawn point.</summary>
-        static ObjectPooler AddPool(GameObject weapon, string poolName, string spawnName, string prefab, int amount, out Transform spawn)
+        static ObjectPooler AddPool(GameObject weapon, string prefab, int amount, out Transform spawn)
         {
-            GameObject spawnObj = B.Obj(spawnName, weapon.transform);
+            GameObject spawnObj = B.Obj(prefab + "Spawn", weapon.transform);
             spawnObj.transform.localPosition = new Vector3(0.35f, -0.25f, 0.6f);
             spawn = spawnObj.transform;
-            GameObject poolObj = B.Obj(poolName, weapon.transform);
+            GameObject poolObj = B.Obj(prefab + "Pool", weapon.transform);
             ObjectPooler pool = poolObj.AddComponent<ObjectPooler>();
             pool.objectToPool = Get(prefab);
             pool.amountToPool = amount;
@@ -135,13 +127,9 @@ namespace Host
         /// Reload clip: SetReloadingState as it starts, SetIdleState just before it ends (so the
         /// state is back to Idle before the animator returns to Idle), lasting totalReloadTime.
         /// </summary>
-        static void AddReloadClip(Animator anim, float length, params AnimationEvent[] extra)
+        static void AddReloadClip(Animator anim, float length)
         {
-            AnimationEvent[] events = new AnimationEvent[extra.Length + 2];
-            events[0] = Event(0f, "SetReloadingState");
-            for (int i = 0; i < extra.Length; i++) events[i + 1] = extra[i];
-            events[events.Length - 1] = Event(length * 0.95f, "SetIdleState");
-            anim.AddState("Reload", length, events);
+            anim.AddState("Reload", length, Event(0f, "SetReloadingState"), Event(length * 0.95f, "SetIdleState"));
             anim.AddTrigger("Reload", "Reload");
         }
 
@@ -168,17 +156,8 @@ namespace Host
         {
             WeaponData data = NewWeaponData(BaseWeapon.WeaponType.Pistol, AmmoType.AmmoTypes.Light,
                 0.3f, 10, 250, 12, 1f, 100f, 0.01f, "Handgun");
-            GameObject go = MakeWeapon<Pistol, SemiAutomaticFireType>("Handgun", data,
-                "A reliable sidearm. Fires one round per pull.", out SemiAutomaticFireType fire,
-                out WeaponAnimationEvents events, out Animator anim);
-            AddMuzzleFlash(go, fire);
-            events.casingPrefab = Get("Casing");
-            events.casingPool = AddPool(go, "CasingPool", "CasingSpawn", "Casing", 6, out Transform spawn);
-            events.casingSpawnPoint = spawn;
-            anim.AddState("Fire", 0.25f, Event(0.02f, "EjectCasting"));
-            anim.AddTrigger("Fire", "Fire");
-            AddReloadClip(anim, 1f);
-            Register(go);
+            BuildCasingGun<Pistol, SemiAutomaticFireType>("Handgun", data,
+                "A reliable sidearm. Fires one round per pull.", 6, 0.25f);
         }
 
         static void BuildRifle()
@@ -186,16 +165,23 @@ namespace Host
             WeaponData data = NewWeaponData(BaseWeapon.WeaponType.Rifle, AmmoType.AmmoTypes.Heavy,
                 0.1f, 8, 250, 30, 1.5f, 100f, 0.02f, "Rifle");
             data.maxRecoilX = 1f;
-            GameObject go = MakeWeapon<BaseWeapon, AutomaticFireType>("Rifle", data,
-                "An automatic rifle. Hold the trigger to keep firing.", out AutomaticFireType fire,
+            BuildCasingGun<BaseWeapon, AutomaticFireType>("Rifle", data,
+                "An automatic rifle. Hold the trigger to keep firing.", 12, 0.08f);
+        }
+
+        /// <summary>Handgun and rifle: muzzle flash, a pool of casings thrown out by the Fire clip, the reload clip.</summary>
+        static void BuildCasingGun<TWeapon, TFire>(string name, WeaponData data, string description, int casings, float fireLength)
+            where TWeapon : BaseWeapon where TFire : BaseFireType
+        {
+            GameObject go = MakeWeapon<TWeapon, TFire>(name, data, description, out TFire fire,
                 out WeaponAnimationEvents events, out Animator anim);
             AddMuzzleFlash(go, fire);
             events.casingPrefab = Get("Casing");
-            events.casingPool = AddPool(go, "CasingPool", "CasingSpawn", "Casing", 12, out Transform spawn);
+            events.casingPool = AddPool(go, "Casing", casings, out Transform spawn);
             events.casingSpawnPoint = spawn;
-            anim.AddState("Fire", 0.08f, Event(0.02f, "EjectCasting"));
+            anim.AddState("Fire", fireLength, Event(0.02f, "EjectCasting"));
             anim.AddTrigger("Fire", "Fire");
-            AddReloadClip(anim, 1.5f);
+            AddReloadClip(anim, data.totalReloadTime);
             Register(go);
         }
 
@@ -210,7 +196,7 @@ namespace Host
             fire.numPellets = 6;
             AddMuzzleFlash(go, fire);
             events.shellPrefab = Get("Shell");
-            events.shellPool = AddPool(go, "ShellPool", "ShellSpawn", "Shell", 6, out Transform spawn);
+            events.shellPool = AddPool(go, "Shell", 6, out Transform spawn);
             events.shellSpawnPoint = spawn;
             // Three shells are thrown out as the pump comes back.
             anim.AddState("Fire", 0.6f, Event(0.3f, "SpawnShells"));

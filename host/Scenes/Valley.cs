@@ -44,6 +44,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using B = Host.Build;
+using static Host.Build;
 
 namespace Host
 {
@@ -82,9 +83,6 @@ namespace Host
 
         /// <summary>Pickup positions by pickup object name (the trigger cube's centre).</summary>
         public static readonly Dictionary<string, Vector3> PickupSpots = new Dictionary<string, Vector3>();
-
-        /// <summary>Layers: 2 = Ignore Raycast (trigger volumes, pickups), 9 = the offhand shield.</summary>
-        public const int IgnoreRaycast = 2;
 
         public static void Build()
         {
@@ -158,30 +156,11 @@ namespace Host
         internal static GameObject Trigger(string name, Vector3 center, Vector3 size, Transform parent = null)
         {
             GameObject go = B.Obj(name, center, parent);
-            go.layer = IgnoreRaycast;
+            go.layer = Prefabs.IgnoreRaycastLayer;
             BoxCollider col = go.AddComponent<BoxCollider>();
             col.isTrigger = true;
             col.size = size;
             return go;
         }
-
-        internal static MeshRenderer Renderer(GameObject go, string material)
-        {
-            MeshRenderer r = go.AddComponent<MeshRenderer>();
-            r.material = Mat(material);
-            return r;
-        }
-
-        internal static AudioSource Audio(GameObject go, AudioClip clip = null, bool loop = false)
-        {
-            AudioSource a = go.AddComponent<AudioSource>();
-            a.clip = clip;
-            a.loop = loop;
-            return a;
-        }
-
-        internal static AudioClip Clip(string name, float length = 0.5f) { return new AudioClip(name, length); }
-        internal static Material Mat(string name) { return new Material(name); }
-        internal static Sprite Icon(string name) { return new Sprite(name); }
     }
 }

@@ -23,14 +23,15 @@ using BehaviorDesigner.Runtime.Tasks.Unity.UnityAnimator;
 using UnityEngine;
 using UnityEngine.AI;
 using B = Host.Build;
+using static Host.Build;
 
 namespace Host
 {
     public static partial class ValleyScene
     {
-        // Sight and melee boxes see everything but Ignore Raycast (triggers) and the offhand shield (9).
-        static readonly LayerMask SightMask = ~((1 << IgnoreRaycast) | (1 << 9));
-        static readonly LayerMask MeleeMask = ~(1 << IgnoreRaycast);
+        // Sight and melee boxes see everything but Ignore Raycast (triggers) and the offhand shield.
+        static readonly LayerMask SightMask = ~((1 << Prefabs.IgnoreRaycastLayer) | (1 << Prefabs.ShieldLayer));
+        static readonly LayerMask MeleeMask = ~(1 << Prefabs.IgnoreRaycastLayer);
 
         public static readonly Vector3 RangedEnemyPosition = new Vector3(45f, 1f, 35f);
         public static readonly Vector3 RocketEnemyPosition = new Vector3(55f, 1f, 35f);
@@ -62,7 +63,7 @@ namespace Host
             Solid("Arena Wall South 4", new Vector3(68.25f, 6f, 10f), new Vector3(3.5f, 12f, 0.5f), "Rock");
         }
 
-        static GameObject EnemyBody(string name, Vector3 pos, int maxHealth, out Animator anim)
+        static GameObject EnemyBody(string name, Vector3 pos, out Animator anim, params AnimationEvent[] attackEvents)
         {
             GameObject root = B.Obj(name, pos);
             root.tag = "Enemy";
@@ -71,11 +72,6 @@ namespace Host
             GameObject mesh = B.Obj("Mesh", root.transform);
             Renderer(mesh, name);
             anim = mesh.AddComponent<Animator>();
-            return root;
-        }
-
-        static void AddStates(Animator anim, params AnimationEvent[] attackEvents)
-        {
             anim.AddState("idle", 1f);
             anim.AddState("aiming", 0.5f);
             anim.AddState("attack", 0.8f, attackEvents);
@@ -89,10 +85,12 @@ namespace Host
             anim.AddTrigger("hit1", "hit1");
             anim.AddTrigger("hit2", "hit2");
             anim.AddTrigger("death", "death");
+            return root;
         }
 
-        /// <summary>The root's components, in the order their Start needs; BehaviorTree is added by the caller, last.</summary>
-        static void EnemyComponents(GameObject root, int maxHealth)
+        /// <summary>The root's components, in the order their Start needs, and last the BehaviorTree: setup,
+        /// line of sight to the player, then the enemy's own tasks.</summary>
+        static void EnemyComponents(GameObject root, int maxHealth, PlayerController player, SharedGameObject meshVar, params Task[] tasks)
         {
             Rigidbody rb = root.AddComponent<Rigidbody>();
             rb.useGravity = true;
@@ -104,18 +102,18 @@ namespace Host
             root.AddComponent<NavMeshAgent>();
             Enemy enemy = root.AddComponent<Enemy>();
             B.Set(enemy, "maxHealth", maxHealth);
-            enemy.awakeClip = Clip("Enemy Awake", 1f);
-            enemy.idleClip = Clip("Enemy Idle", 2f);
             enemy.hurtClip = Clip("Enemy Hurt", 0.5f);
             enemy.deathClip = Clip("Enemy Death", 1f);
             root.AddComponent<ResettableEnemy>();
             root.AddComponent<DropItemOnDeath>().dropTable = Prefabs.NewDropTable();
+            root.AddComponent<BehaviorTree>().SetTasks(new Task[] {
+                new SetupEnemyBehavior { meshReference = meshVar },
+                new HasLineOfSight { target = Target(player), hitLayerMask = SightMask } }.Concat(tasks).ToArray());
         }
 
         static void Ranged(string name, Vector3 pos, int maxHealth, string projectile, float speed, PlayerController player)
         {
-            GameObject root = EnemyBody(name, pos, maxHealth, out Animator anim);
-            AddStates(anim);
+            GameObject root = EnemyBody(name, pos, out Animator anim);
 
             GameObject attackObj = B.Obj("Ranged Attack", root.transform);
             GameObject spawn = B.Obj("Projectile Spawn", attackObj.transform);
@@ -127,13 +125,8 @@ namespace Host
             attack.audioSource = Audio(attackObj);
             attack.attackClip = Clip(name + " Shot", 0.5f);
 
-            EnemyComponents(root, maxHealth);
-
             SharedGameObject meshVar = new SharedGameObject();
-            BehaviorTree tree = root.AddComponent<BehaviorTree>();
-            tree.SetTasks(
-                new SetupEnemyBehavior { meshReference = meshVar },
-                new HasLineOfSight { target = Target(player), hitLayerMask = SightMask },
+            EnemyComponents(root, maxHealth, player, meshVar,
                 new SetTrigger { targetGameObject = meshVar, trigger = "aim" },
                 new RangedTakeAim(),
                 new RangedAttack { target = TargetObject(player) },
@@ -144,12 +137,9 @@ namespace Host
 
         static void Melee(string name, Vector3 pos, int maxHealth, PlayerController player)
         {
-            GameObject root = EnemyBody(name, pos, maxHealth, out Animator anim);
             // The attack clip: the weapon hitbox on, the hit check, the hitbox off.
-            AddStates(anim,
-                new AnimationEvent { time = 0.3f, functionName = "OnAttackStart" },
-                new AnimationEvent { time = 0.35f, functionName = "CheckHitbox" },
-                new AnimationEvent { time = 0.5f, functionName = "OnAttackEnd" });
+            GameObject root = EnemyBody(name, pos, out Animator anim,
+                Event(0.3f, "OnAttackStart"), Event(0.35f, "CheckHitbox"), Event(0.5f, "OnAttackEnd"));
             GameObject mesh = anim.gameObject;
             BoxCollider weapon = mesh.AddComponent<BoxCollider>();
             weapon.isTrigger = true;
@@ -168,13 +158,8 @@ namespace Host
             attack.audioSource = Audio(attackObj);
             attack.attackClip = Clip("Melee Swing", 0.5f);
 
-            EnemyComponents(root, maxHealth);
-
             SharedGameObject meshVar = new SharedGameObject();
-            BehaviorTree tree = root.AddComponent<BehaviorTree>();
-            tree.SetTasks(
-                new SetupEnemyBehavior { meshReference = meshVar },
-                new HasLineOfSight { target = Target(player), hitLayerMask = SightMask },
+            EnemyComponents(root, maxHealth, player, meshVar,
                 new MeleeAttack { target = TargetObject(player) },
                 new SetTrigger { targetGameObject = meshVar, trigger = "attack" },
                 new Wait { waitDuration = 0.8f },

@@ -3,6 +3,7 @@
 // player can fall from (coordinates in Valley.cs).
 using UnityEngine;
 using B = Host.Build;
+using static Host.Build;
 
 namespace Host
 {
@@ -56,7 +57,6 @@ namespace Host
             B.Set(elevator, "loweredPos", Vector3.zero);                       // local, as Elevator.Start expects
             B.Set(elevator, "raisedPos", new Vector3(0f, LedgeHeight, 0f));
             B.Set(elevator, "totalLerpTime", 5f);
-            B.Set(elevator, "rb", rb);
         }
     }
 }

@@ -3,6 +3,7 @@
 // the Ignore Raycast layer that the player walks into.
 using UnityEngine;
 using B = Host.Build;
+using static Host.Build;
 
 namespace Host
 {

@@ -5,6 +5,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using B = Host.Build;
+using static Host.Build;
 
 namespace Host
 {
@@ -101,7 +102,6 @@ namespace Host
             col.size = new Vector3(3f, 3f, 0.3f);
             MeshRenderer r = Renderer(go, "Door");
             ObjectMaterialToggle toggle = go.AddComponent<ObjectMaterialToggle>();
-            toggle.myRenderer = r;
             toggle.mat1 = r.material;
             toggle.mat2 = Mat("Door Locked");
             AudioSource audio = Audio(go);
@@ -173,7 +173,6 @@ namespace Host
             B.Set(slot, "wirePoweredMat", Mat("Wire Powered"));
             B.Set(slot, "audioSource", Audio(slot.gameObject));
             B.Set(slot, "activateNoise", Clip("Power On", 0.5f));
-            B.Set(slot, "deactivateNoise", Clip("Power Off", 0.5f));
             B.Set(slot, "powerOrbProp", prop);
             B.Set(slot, "powerOrbPrefab", Prefabs.Get("Power Orb"));
             B.Set(slot, "orbNeededMessage", "The slot is empty. It needs a Power Orb.");
@@ -212,7 +211,6 @@ namespace Host
             GameObject spawn = B.Obj("PlayerSpawnPoint altar", altar.transform);
             spawn.transform.position = AltarSpot;
             spawn.AddComponent<PlayerSpawnPoint>().id = "altar";
-            altar.anim = anim;
         }
     }
 }

@@ -15,7 +15,7 @@ namespace BehaviorDesigner.Runtime
         // Host side: the tree's tasks, run in order as the root Sequence.
         public void SetTasks(params Task[] tasks)
         {
-            this.tasks = tasks ?? new Task[0];
+            this.tasks = tasks;
             root = null;
         }
 
@@ -44,11 +44,9 @@ namespace BehaviorDesigner.Runtime
         // logged and the other tasks go on).
         void AwakeTasks()
         {
-            root = new Sequence { children = new List<Task>() };
-            foreach (Task t in tasks) if (t != null) root.children.Add(t);
-            root.Bind(gameObject);
+            root = new Sequence { children = new List<Task>(tasks) };
             List<Task> all = new List<Task>();
-            foreach (Task t in root.children) Collect(t, all);
+            Collect(root, all);
             foreach (Task t in all)
             {
                 t.Bind(gameObject);
@@ -57,13 +55,12 @@ namespace BehaviorDesigner.Runtime
             }
         }
 
-        // The task and every task below it (Sequence children).
+        // The task and every task below it (Sequence children), each once.
         static void Collect(Task task, List<Task> into)
         {
-            if (task == null || into.Contains(task)) return;
+            if (into.Contains(task)) return;
             into.Add(task);
-            Sequence s = task as Sequence;
-            if (s != null && s.children != null) foreach (Task c in s.children) Collect(c, into);
+            if (task is Sequence s) foreach (Task c in s.children) Collect(c, into);
         }
     }
 }

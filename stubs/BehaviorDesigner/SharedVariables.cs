@@ -5,35 +5,23 @@ namespace BehaviorDesigner.Runtime
 {
     public abstract class SharedVariable<T>
     {
-        protected T mValue;
-
-        public T Value
-        {
-            get { return mValue; }
-            set { mValue = value; }
-        }
+        public T Value { get; set; }
 
         // A plain cast: a value of another type throws InvalidCastException.
-        public void SetValue(object value) { mValue = (T)value; }
+        public void SetValue(object value) { Value = (T)value; }
     }
 
-    public class SharedGameObject : SharedVariable<GameObject>
-    {
-        public static implicit operator SharedGameObject(GameObject value) { return new SharedGameObject { mValue = value }; }
-    }
+    public class SharedGameObject : SharedVariable<GameObject> { }
 
-    public class SharedTransform : SharedVariable<Transform>
-    {
-        public static implicit operator SharedTransform(Transform value) { return new SharedTransform { mValue = value }; }
-    }
+    public class SharedTransform : SharedVariable<Transform> { }
 
     public class SharedFloat : SharedVariable<float>
     {
-        public static implicit operator SharedFloat(float value) { return new SharedFloat { mValue = value }; }
+        public static implicit operator SharedFloat(float value) { return new SharedFloat { Value = value }; }
     }
 
     public class SharedString : SharedVariable<string>
     {
-        public static implicit operator SharedString(string value) { return new SharedString { mValue = value }; }
+        public static implicit operator SharedString(string value) { return new SharedString { Value = value }; }
     }
 }

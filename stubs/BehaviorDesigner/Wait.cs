@@ -15,8 +15,7 @@ namespace BehaviorDesigner.Runtime.Tasks
 
         public override TaskStatus OnUpdate()
         {
-            float duration = waitDuration == null ? 0f : waitDuration.Value;
-            return Time.time - startTime >= duration - 1e-5f ? TaskStatus.Success : TaskStatus.Running;
+            return Time.time - startTime >= waitDuration.Value - 1e-5f ? TaskStatus.Success : TaskStatus.Running;
         }
     }
 }

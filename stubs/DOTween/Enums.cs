@@ -3,16 +3,9 @@ namespace DG.Tweening
 {
     public delegate void TweenCallback();
 
-    public enum Ease
-    {
-        Unset, Linear,
-        InSine, OutSine, InOutSine,
-        InQuad, OutQuad, InOutQuad,
-        InCubic, OutCubic, InOutCubic,
-        InExpo, OutExpo, InOutExpo
-    }
+    public enum Ease { OutQuad, OutExpo }
 
     public enum LoopType { Restart, Yoyo }
 
-    public enum RotateMode { Fast, FastBeyond360 }
+    public enum RotateMode { Fast }
 }

@@ -16,7 +16,7 @@ namespace DG.Tweening
             return angle;
         }
 
-        // Fast: each Euler angle turns the short way round.
+        // RotateMode.Fast: each Euler angle turns the short way round.
         static Vector3 LerpEulerFast(Vector3 a, Vector3 b, float t)
         {
             Vector3 d = new Vector3(Wrap180(b.x - a.x), Wrap180(b.y - a.y), Wrap180(b.z - a.z));
@@ -47,8 +47,7 @@ namespace DG.Tweening
 
         public static Tweener DOLocalRotate(this Transform target, Vector3 endValue, float duration, RotateMode mode = RotateMode.Fast)
         {
-            System.Func<Vector3, Vector3, float, Vector3> lerp = mode == RotateMode.Fast ? LerpEulerFast : LerpVector;
-            return Add(new ValueTweener<Vector3>(target, () => target.localEulerAngles, v => target.localRotation = Quaternion.Euler(v), lerp, endValue, duration));
+            return Add(new ValueTweener<Vector3>(target, () => target.localEulerAngles, v => target.localRotation = Quaternion.Euler(v), LerpEulerFast, endValue, duration));
         }
     }
 }

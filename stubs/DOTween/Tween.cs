@@ -5,7 +5,7 @@ namespace DG.Tweening
 {
     public abstract class Tween
     {
-        internal object target;
+        internal Object target;
         internal float duration;
         internal float elapsed;
         internal int loops = 1;               // -1 = forever
@@ -16,22 +16,20 @@ namespace DG.Tweening
         internal bool killed;
         internal bool complete;
 
-        // Reads the start value if none was given (done on the tween's first step).
-        internal abstract void Startup();
-        // Sets the target from eased progress 0..1 between start and end.
+        // Sets the target from eased progress 0..1 between start and end (read on the first step if none was given).
         internal abstract void Apply(float easedProgress);
 
-        internal bool TargetDestroyed()
+        // The ease curves: linear progress 0..1 to eased progress.
+        static float Eased(Ease ease, float t)
         {
-            Object o = target as Object;
-            return (object)o != null && o == null;
+            if (t >= 1f) return 1f;
+            return ease == Ease.OutExpo ? 1f - (float)System.Math.Pow(2, -10 * t) : 1f - (1f - t) * (1f - t);
         }
 
         // Advances by dt; returns true when the tween has just completed.
         internal bool Step(float dt)
         {
             if (killed || complete) return false;
-            Startup();
             elapsed += dt;
             bool done = loops >= 0 && elapsed >= duration * loops - 1e-5f; // tolerance for summed frame times
             int loop;
@@ -48,7 +46,7 @@ namespace DG.Tweening
                 local = (elapsed - loop * duration) / duration;
             }
             float p = (loopType == LoopType.Yoyo && loop % 2 == 1) ? 1f - local : local;
-            Apply(EaseCurves.Evaluate(ease, p));
+            Apply(Eased(ease, p));
             if (done) complete = true;
             return done;
         }

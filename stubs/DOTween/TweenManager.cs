@@ -26,19 +26,8 @@ namespace DG.Tweening
             foreach (Tween t in now)
             {
                 if (t.killed) continue;
-                if (t.TargetDestroyed()) { t.killed = true; continue; }
-                bool completed;
-                try
-                {
-                    completed = t.Step(dt);
-                }
-                catch (System.Exception e)
-                {
-                    Debug.LogException(e);
-                    t.killed = true;
-                    continue;
-                }
-                if (!completed) continue;
+                if (t.target == null) { t.killed = true; continue; }
+                if (!t.Step(dt)) continue;
                 if (t.autoKill) t.killed = true;
                 if (t.onComplete != null)
                 {

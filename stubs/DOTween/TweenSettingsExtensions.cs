@@ -15,17 +15,17 @@ namespace DG.Tweening
             return t;
         }
 
-        // loops -1 = forever; 0 counts as 1.
+        // loops -1 = forever.
         public static T SetLoops<T>(this T t, int loops, LoopType loopType) where T : Tween
         {
-            t.loops = loops == 0 ? 1 : (loops < 0 ? -1 : loops);
+            t.loops = loops;
             t.loopType = loopType;
             return t;
         }
 
         public static T SetEase<T>(this T t, Ease ease) where T : Tween
         {
-            t.ease = ease == Ease.Unset ? Ease.OutQuad : ease;
+            t.ease = ease;
             return t;
         }
     }

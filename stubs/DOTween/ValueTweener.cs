@@ -12,7 +12,7 @@ namespace DG.Tweening
         T end;
         bool hasStart;
 
-        public ValueTweener(object target, System.Func<T> getter, System.Action<T> setter, System.Func<T, T, float, T> lerp, T end, float duration)
+        public ValueTweener(Object target, System.Func<T> getter, System.Action<T> setter, System.Func<T, T, float, T> lerp, T end, float duration)
         {
             this.target = target;
             this.getter = getter;
@@ -22,30 +22,15 @@ namespace DG.Tweening
             this.duration = duration;
         }
 
-        internal override void Startup()
-        {
-            if (hasStart) return;
-            start = getter();
-            hasStart = true;
-        }
-
         internal override void Apply(float easedProgress)
         {
+            if (!hasStart) start = getter();
+            hasStart = true;
             setter(lerp(start, end, easedProgress));
         }
 
         public override Tweener ChangeValues(object newStartValue, object newEndValue, float newDuration = -1)
         {
-            if (killed)
-            {
-                Debug.LogWarning("DOTween: ChangeValues on a tween that was killed.");
-                return this;
-            }
-            if (!(newStartValue is T) || !(newEndValue is T))
-            {
-                Debug.LogWarning("DOTween: ChangeValues with values that are not " + typeof(T).Name + ".");
-                return this;
-            }
             start = (T)newStartValue;
             end = (T)newEndValue;
             hasStart = true;

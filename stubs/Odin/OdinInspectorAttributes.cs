@@ -6,14 +6,7 @@ namespace Sirenix.OdinInspector
     [AttributeUsage(AttributeTargets.All, AllowMultiple = true)]
     public class TitleAttribute : Attribute
     {
-        public string Title;
-        public string Subtitle;
-
-        public TitleAttribute(string title, string subtitle = null)
-        {
-            Title = title;
-            Subtitle = subtitle;
-        }
+        public TitleAttribute(string title) { }
     }
 
     [AttributeUsage(AttributeTargets.Field | AttributeTargets.Property)]

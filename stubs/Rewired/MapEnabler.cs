@@ -29,7 +29,7 @@ namespace Rewired
         {
             this.tag = tag;
             this.enabled = enabled;
-            this.categories = categories ?? new string[0];
+            this.categories = categories;
         }
     }
 }

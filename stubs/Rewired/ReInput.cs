@@ -30,19 +30,19 @@ namespace Rewired
         // Host side: a button action read from the keys (any of them).
         public static void DefineButton(string action, string category, params KeyCode[] keys)
         {
-            actions[action] = new InputAction(action, category) { buttonKeys = keys };
+            actions[action] = new InputAction(category) { keys = keys };
         }
 
         // Host side: an axis action, +1 while `positive` is held, -1 while `negative` is held.
         public static void DefineAxis(string action, string category, KeyCode positive, KeyCode negative)
         {
-            actions[action] = new InputAction(action, category) { positive = positive, negative = negative, isKeyAxis = true };
+            actions[action] = new InputAction(category) { keys = new[] { positive, negative }, isKeyAxis = true };
         }
 
         // Host side: an axis action read from the mouse motion (0 = x, 1 = y).
         public static void DefineMouseAxis(string action, string category, int axis)
         {
-            actions[action] = new InputAction(action, category) { mouseAxis = axis };
+            actions[action] = new InputAction(category) { mouseAxis = axis };
         }
 
         // Host side: a map enabler rule set of player 0; the rules are applied at once.
@@ -58,11 +58,7 @@ namespace Rewired
     {
         internal readonly Player player = new Player();
 
-        public Player GetPlayer(int playerId)
-        {
-            if (playerId == 0) return player;
-            Debug.LogError("Rewired: no player with id " + playerId + ".");
-            return null;
-        }
+        // src has one player, 0.
+        public Player GetPlayer(int playerId) => player;
     }
 }

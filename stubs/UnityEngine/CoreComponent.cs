@@ -1,6 +1,4 @@
 // Stand-in for UnityEngine: Component and Behaviour.
-using System;
-
 namespace UnityEngine
 {
     public class Component : Object
@@ -20,24 +18,19 @@ namespace UnityEngine
         public bool CompareTag(string tag) => m_GameObject.CompareTag(tag);
 
         public T GetComponent<T>() => m_GameObject.GetComponent<T>();
-        public Component GetComponent(Type type) => m_GameObject.GetComponent(type);
-        public T[] GetComponents<T>() => m_GameObject.GetComponents<T>();
-        public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>(false);
-        public T GetComponentInChildren<T>(bool includeInactive) => m_GameObject.GetComponentInChildren<T>(includeInactive);
-        public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>(false);
-        public T[] GetComponentsInChildren<T>(bool includeInactive) => m_GameObject.GetComponentsInChildren<T>(includeInactive);
-        public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>(false);
-        public T GetComponentInParent<T>(bool includeInactive) => m_GameObject.GetComponentInParent<T>(includeInactive);
+        public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>();
+        public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>();
+        public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
 
         public void SendMessage(string methodName) => m_GameObject.SendMessage(methodName);
         public void SendMessage(string methodName, object value) => m_GameObject.SendMessage(methodName, value);
-        public void SendMessage(string methodName, object value, SendMessageOptions options) => m_GameObject.SendMessage(methodName, value, options);
-        public void SendMessage(string methodName, SendMessageOptions options) => m_GameObject.SendMessage(methodName, options);
     }
 
     public class Behaviour : Component
     {
         internal bool m_Enabled = true;
+
+        public bool isActiveAndEnabled => m_Enabled && m_GameObject.activeInHierarchy;
 
         public bool enabled
         {

@@ -10,11 +10,8 @@ namespace UnityEngine
         static string Text(object message) => message == null ? "Null" : message.ToString();
 
         public static void Log(object message) => Write(Text(message));
-        public static void Log(object message, Object context) => Write(Text(message));
         public static void LogWarning(object message) => Write("Warning: " + Text(message));
-        public static void LogWarning(object message, Object context) => Write("Warning: " + Text(message));
         public static void LogError(object message) => Write("Error: " + Text(message));
-        public static void LogError(object message, Object context) => Write("Error: " + Text(message));
 
         public static void LogException(Exception exception)
         {
@@ -22,10 +19,6 @@ namespace UnityEngine
             Write(exception.GetType().Name + ": " + exception.Message.Replace("\n", " ").Replace("\r", "") + where);
         }
 
-        public static void LogException(Exception exception, Object context) => LogException(exception);
-
-        public static void DrawRay(Vector3 start, Vector3 dir) { }
-        public static void DrawRay(Vector3 start, Vector3 dir, Color color) { }
         public static void DrawRay(Vector3 start, Vector3 dir, Color color, float duration) { }
     }
 }

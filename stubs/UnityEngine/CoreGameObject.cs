@@ -5,8 +5,6 @@ using UnityEngine.SceneManagement;
 
 namespace UnityEngine
 {
-    public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
-
     public sealed class GameObject : Object
     {
         internal readonly List<Component> m_Components = new List<Component>();
@@ -16,17 +14,11 @@ namespace UnityEngine
         internal Transform m_Transform;
         string m_Tag = "Untagged";
 
-        public GameObject() : this("New Game Object") { }
-
-        public GameObject(string name) : this(name, null) { }
-
-        public GameObject(string name, params Type[] components)
+        public GameObject(string name)
         {
             this.name = name;
             EngineLifecycle.RegisterGameObject(this);
-            Transform t = new Transform();
-            AttachComponent(t);
-            if (components != null) foreach (Type c in components) AddComponent(c);
+            AttachComponent(new Transform());
         }
 
         internal void AttachComponent(Component c)
@@ -102,44 +94,34 @@ namespace UnityEngine
             return list.ToArray();
         }
 
-        public T GetComponentInChildren<T>() => GetComponentInChildren<T>(false);
-
-        public T GetComponentInChildren<T>(bool includeInactive)
+        // Active objects only: none at all when this one is inactive.
+        public T GetComponentInChildren<T>()
         {
-            foreach (GameObject go in Walk(this, includeInactive))
-            {
-                T t = go.GetComponent<T>();
-                if (t != null) return t;
-            }
-            return default;
+            T[] all = GetComponentsInChildren<T>();
+            return all.Length > 0 ? all[0] : default;
         }
 
-        public T[] GetComponentsInChildren<T>() => GetComponentsInChildren<T>(false);
-
-        public T[] GetComponentsInChildren<T>(bool includeInactive)
+        public T[] GetComponentsInChildren<T>()
         {
             List<T> list = new List<T>();
-            foreach (GameObject go in Walk(this, includeInactive)) list.AddRange(go.GetComponents<T>());
+            if (activeInHierarchy) foreach (GameObject go in Walk(this, false)) list.AddRange(go.GetComponents<T>());
             return list.ToArray();
         }
 
-        public T GetComponentInParent<T>() => GetComponentInParent<T>(false);
-
-        public T GetComponentInParent<T>(bool includeInactive)
+        public T GetComponentInParent<T>()
         {
             for (Transform t = m_Transform; t != null; t = t.m_Parent)
             {
-                if (!includeInactive && !t.gameObject.activeInHierarchy) continue;
+                if (!t.gameObject.activeInHierarchy) continue;
                 T c = t.gameObject.GetComponent<T>();
                 if (c != null) return c;
             }
             return default;
         }
 
-        // Depth first, self first; inactive objects (and what is under them) skipped unless asked for.
+        // Depth first, root first; below the root, objects not activeSelf (and what is under them) are skipped unless asked for.
         internal static IEnumerable<GameObject> Walk(GameObject root, bool includeInactive)
         {
-            if (!includeInactive && !root.activeInHierarchy) yield break;
             Stack<Transform> stack = new Stack<Transform>();
             stack.Push(root.m_Transform);
             while (stack.Count > 0)
@@ -154,14 +136,12 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessage(string methodName) => SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, object value) => SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        public void SendMessage(string methodName, SendMessageOptions options) => SendMessage(methodName, null, options);
+        public void SendMessage(string methodName) => SendMessage(methodName, null);
 
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
+        // Every MonoBehaviour of the object that has the method; an error when none has it.
+        public void SendMessage(string methodName, object value)
         {
-            bool found = value == null ? EngineMessages.SendToObject(this, methodName) : EngineMessages.SendToObject(this, methodName, value);
-            if (!found && options == SendMessageOptions.RequireReceiver)
+            if (!(value == null ? Engine.Send(this, methodName) : Engine.Send(this, methodName, value)))
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
     }

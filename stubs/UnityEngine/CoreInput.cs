@@ -48,7 +48,6 @@ namespace UnityEngine
 
         public static bool GetButton(string buttonName) => Array.Exists(ButtonKeys(buttonName), held.Contains);
         public static bool GetButtonDown(string buttonName) => Array.Exists(ButtonKeys(buttonName), down.Contains);
-        public static bool GetButtonUp(string buttonName) => Array.Exists(ButtonKeys(buttonName), up.Contains);
 
         public static float GetAxisRaw(string axisName)
         {

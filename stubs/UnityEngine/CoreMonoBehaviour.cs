@@ -12,10 +12,6 @@ namespace UnityEngine
 
         public Coroutine StartCoroutine(IEnumerator routine) => EngineCoroutines.Start(this, routine);
 
-        public void StopCoroutine(Coroutine routine) => EngineCoroutines.Stop(routine);
-
-        public void StopCoroutine(IEnumerator routine) => EngineCoroutines.Stop(this, routine);
-
         // Calls methodName on this behaviour after `time` seconds of scaled time.
         public void Invoke(string methodName, float time) => EngineCoroutines.AddInvoke(this, methodName, time);
     }
@@ -29,8 +25,6 @@ namespace UnityEngine
             ScriptableObject so = (ScriptableObject)System.Activator.CreateInstance(type, true);
             EngineSerialization.ApplyDefaults(so);
             EngineLifecycle.RegisterScriptableObject(so);
-            EngineMessages.Call(so, "Awake");
-            EngineMessages.Call(so, "OnEnable");
             return so;
         }
     }

@@ -53,21 +53,17 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
             => (T)EngineClone.Instantiate(original, true, parent, true, position, rotation);
 
-        // Active objects of loaded scenes only (unless includeInactive); never prefabs.
-        public static T FindObjectOfType<T>() where T : Object => FindObjectOfType<T>(false);
-
-        public static T FindObjectOfType<T>(bool includeInactive) where T : Object
+        // Active objects of loaded scenes only; never prefabs.
+        public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (Object o in EngineLifecycle.Find(typeof(T), includeInactive)) return (T)o;
+            foreach (Object o in EngineLifecycle.Find(typeof(T))) return (T)o;
             return null;
         }
 
-        public static T[] FindObjectsOfType<T>() where T : Object => FindObjectsOfType<T>(false);
-
-        public static T[] FindObjectsOfType<T>(bool includeInactive) where T : Object
+        public static T[] FindObjectsOfType<T>() where T : Object
         {
             List<T> list = new List<T>();
-            foreach (Object o in EngineLifecycle.Find(typeof(T), includeInactive)) list.Add((T)o);
+            foreach (Object o in EngineLifecycle.Find(typeof(T))) list.Add((T)o);
             return list.ToArray();
         }
     }

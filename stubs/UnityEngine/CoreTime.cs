@@ -4,14 +4,13 @@ namespace UnityEngine
     public static class Time
     {
         internal const float Step = 0.02f;
-        internal static double s_Time, s_Unscaled, s_LevelStart;
+        internal static double s_Time, s_LevelStart;
         internal static float s_Delta = Step, s_TimeScale = 1f;
         internal static int s_Frame;
-        internal static bool s_InFixed;
 
         internal static void Reset()
         {
-            s_Time = 0; s_Unscaled = 0; s_LevelStart = 0; s_TimeScale = 1f; s_Delta = Step; s_Frame = 0; s_InFixed = false;
+            s_Time = 0; s_LevelStart = 0; s_TimeScale = 1f; s_Delta = Step; s_Frame = 0;
         }
 
         internal static void BeginFrame()
@@ -19,13 +18,11 @@ namespace UnityEngine
             s_Frame++;
             s_Delta = Step * s_TimeScale;
             s_Time += s_Delta;
-            s_Unscaled += Step;
         }
 
         public static float deltaTime => s_Delta;
         public static float fixedDeltaTime => s_Delta;
         public static float time => (float)s_Time;
-        public static float unscaledTime => (float)s_Unscaled;
         public static float timeSinceLevelLoad => (float)(s_Time - s_LevelStart);
         public static int frameCount => s_Frame;
 

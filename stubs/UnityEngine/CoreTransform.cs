@@ -1,12 +1,11 @@
 // Stand-in for UnityEngine: Transform (hierarchy and local/world position, rotation, scale).
-using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
     public enum Space { World = 0, Self = 1 }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         internal Transform m_Parent;
         internal readonly List<Transform> m_Children = new List<Transform>();
@@ -67,17 +66,7 @@ namespace UnityEngine
         public Vector3 TransformDirection(Vector3 d) => rotation * d;
         public Vector3 InverseTransformDirection(Vector3 d) => Quaternion.Inverse(rotation) * d;
 
-        public void Rotate(float xAngle, float yAngle, float zAngle) => Rotate(new Vector3(xAngle, yAngle, zAngle), Space.Self);
-        public void Rotate(Vector3 eulers) => Rotate(eulers, Space.Self);
-
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) m_LocalRotation = m_LocalRotation * q;
-            else rotation = q * rotation;
-        }
-
-        public void Translate(Vector3 translation) => Translate(translation, Space.Self);
+        public void Rotate(float xAngle, float yAngle, float zAngle) => m_LocalRotation = m_LocalRotation * Quaternion.Euler(new Vector3(xAngle, yAngle, zAngle));
 
         public void Translate(Vector3 translation, Space relativeTo)
         {
@@ -85,11 +74,10 @@ namespace UnityEngine
             else position = position + translation;
         }
 
-        public void LookAt(Transform target) { if (target != null) LookAt(target.position); }
-
-        public void LookAt(Vector3 worldPosition)
+        public void LookAt(Transform target)
         {
-            Vector3 d = worldPosition - position;
+            if (target == null) return;
+            Vector3 d = target.position - position;
             if (d.sqrMagnitude > 0f) rotation = Quaternion.LookRotation(d, Vector3.up);
         }
 
@@ -107,13 +95,7 @@ namespace UnityEngine
 
         public int childCount => m_Children.Count;
 
-        public Transform GetChild(int index)
-        {
-            if (index < 0 || index >= m_Children.Count) throw new UnityException("Transform child out of bounds");
-            return m_Children[index];
-        }
-
-        public IEnumerator GetEnumerator() => new List<Transform>(m_Children).GetEnumerator();
+        public Transform GetChild(int index) => m_Children[index];
 
         // A direct child by name, or a path "a/b/c" of names.
         public Transform Find(string n)
@@ -170,10 +152,5 @@ namespace UnityEngine
             old.m_Children.Clear();
             old.m_Parent = null;
         }
-    }
-
-    public class UnityException : System.Exception
-    {
-        public UnityException(string message) : base(message) { }
     }
 }

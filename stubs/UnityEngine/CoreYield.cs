@@ -1,37 +1,29 @@
-// Stand-in for UnityEngine: Coroutine and the yield instructions (WaitForSeconds, WaitForSecondsRealtime, AsyncOperation).
+// Stand-in for UnityEngine: Coroutine and the yield instructions (WaitForSeconds, AsyncOperation).
 using System.Collections;
 using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class YieldInstruction { }
-
-    public sealed class Coroutine : YieldInstruction
+    public sealed class Coroutine
     {
         internal MonoBehaviour m_Owner;
         internal IEnumerator m_Routine;
         internal bool m_Done;
         internal object m_Wait;          // what the last yield returned
         internal int m_ReadyFrame;       // not resumed before this frame
-        internal float m_ResumeAt;       // for WaitForSeconds / WaitForSecondsRealtime
+        internal float m_ResumeAt;       // for WaitForSeconds
         internal List<Coroutine> m_Waiters = new List<Coroutine>();
 
         internal Coroutine() { }
     }
 
-    public sealed class WaitForSeconds : YieldInstruction
+    public sealed class WaitForSeconds
     {
         internal float m_Seconds;
         public WaitForSeconds(float seconds) { m_Seconds = seconds; }
     }
 
-    public class WaitForSecondsRealtime
-    {
-        public float waitTime { get; set; }
-        public WaitForSecondsRealtime(float time) { waitTime = time; }
-    }
-
-    public class AsyncOperation : YieldInstruction
+    public class AsyncOperation
     {
         internal bool m_Done;
         public bool isDone => m_Done;

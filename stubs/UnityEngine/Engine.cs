@@ -16,14 +16,7 @@ namespace UnityEngine
             try
             {
                 foreach (string name in sceneNames)
-                {
-                    if (!EngineScenes.Registered.ContainsKey(name))
-                    {
-                        Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
-                        continue;
-                    }
-                    EngineScenes.Build(name);
-                }
+                    if (EngineScenes.CanLoad(name)) EngineScenes.Build(name);
                 Time.s_LevelStart = Time.s_Time;
             }
             finally { EngineLifecycle.EndDefer(); }
@@ -64,9 +57,14 @@ namespace UnityEngine
             }
         }
 
-        public static void Send(GameObject go, string method, params object[] args)
+        // Calls the message on every MonoBehaviour of go that has it (enabled or not). Returns whether any had it.
+        public static bool Send(GameObject go, string method, params object[] args)
         {
-            EngineMessages.SendToObject(go, method, args ?? new object[] { null });
+            if (Object.IsNull(go) || go.m_IsPrefab) return false;
+            bool any = false;
+            foreach (Component c in go.m_Components.ToArray())
+                if (c is MonoBehaviour mb && !mb.m_Destroyed && EngineMessages.Call(mb, method, args)) any = true;
+            return any;
         }
 
         // ---- the frame ----
@@ -76,33 +74,27 @@ namespace UnityEngine
             RunStarts();
             if (Time.timeScale > 0f)
             {
-                Time.s_InFixed = true;
-                try
-                {
-                    RunMessage("FixedUpdate");
-                    Raise(PhysicsStep, Time.fixedDeltaTime);
-                }
-                finally { Time.s_InFixed = false; }
+                RunMessage("FixedUpdate");
+                Raise(PhysicsStep, a => a(Time.fixedDeltaTime));
             }
             RunMessage("Update");
             EngineScenes.ProcessPending();
             EngineCoroutines.Tick();
             EngineCoroutines.TickInvokes();
-            Raise(AnimatorStep, Time.deltaTime);
-            Raise(TweenStep, Time.deltaTime);
+            Raise(AnimatorStep, a => a(Time.deltaTime));
+            Raise(TweenStep, a => a(Time.deltaTime));
             RunMessage("LateUpdate");
-            if (RenderStep != null)
-                foreach (Action a in RenderStep.GetInvocationList())
-                    try { a(); } catch (Exception e) { Debug.LogException(e); }
+            Raise(RenderStep, a => a());
             EngineLifecycle.FlushDestroys();
             Input.EndFrame();
         }
 
-        static void Raise(Action<float> step, float dt)
+        // Each subscriber on its own: one that throws is logged and the others still run.
+        static void Raise<T>(T step, Action<T> call) where T : Delegate
         {
             if (step == null) return;
-            foreach (Action<float> a in step.GetInvocationList())
-                try { a(dt); } catch (Exception e) { Debug.LogException(e); }
+            foreach (T a in step.GetInvocationList())
+                try { call(a); } catch (Exception e) { Debug.LogException(e); }
         }
 
         static bool Runs(MonoBehaviour mb) =>
@@ -132,9 +124,7 @@ namespace UnityEngine
             for (int i = 0; i < count && i < list.Count; i++)
             {
                 MonoBehaviour mb = list[i];
-                if (!mb.m_Started || !Runs(mb)) continue;
-                System.Reflection.MethodInfo m = EngineMessages.Find(mb.GetType(), name, 0);
-                if (m != null) EngineMessages.Invoke(mb, m, Array.Empty<object>());
+                if (mb.m_Started && Runs(mb)) EngineMessages.Call(mb, name);
             }
         }
     }

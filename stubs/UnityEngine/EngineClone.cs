@@ -22,8 +22,6 @@ namespace UnityEngine
                 CopyFields(so, copy, map, EngineSerialization.IsOdin(so.GetType()), 0);
                 copy.name = so.name + "(Clone)";
                 EngineLifecycle.RegisterScriptableObject(copy);
-                EngineMessages.Call(copy, "Awake");
-                EngineMessages.Call(copy, "OnEnable");
                 return copy;
             }
 
@@ -91,7 +89,6 @@ namespace UnityEngine
         {
             foreach (FieldInfo f in EngineSerialization.Fields(a.GetType()))
             {
-                if (f.IsStatic || f.IsLiteral) continue;
                 if (f.DeclaringType.Assembly == EngineSerialization.Stubs)
                 {
                     if ((f.Attributes & FieldAttributes.NotSerialized) != 0 || f.DeclaringType.GetEvent(f.Name, EngineSerialization.Declared) != null) continue;
@@ -105,8 +102,6 @@ namespace UnityEngine
                 }
             }
         }
-
-        static bool IsSystemType(Type t) => t.Namespace != null && (t.Namespace == "System" || t.Namespace.StartsWith("System."));
 
         static object Copy(object v, Dictionary<object, object> map, bool deep, int depth)
         {
@@ -123,7 +118,7 @@ namespace UnityEngine
                 for (int i = 0; i < arr.Length; i++) na.SetValue(Copy(arr.GetValue(i), map, deep, depth + 1), i);
                 return na;
             }
-            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>))
+            if (EngineSerialization.IsList(t))
             {
                 IList nl = (IList)Activator.CreateInstance(t);
                 map[v] = nl;
@@ -137,7 +132,7 @@ namespace UnityEngine
                 foreach (DictionaryEntry e in d) nd[Copy(e.Key, map, deep, depth + 1)] = Copy(e.Value, map, deep, depth + 1);
                 return nd;
             }
-            if (deep ? (t.IsClass && !IsSystemType(t)) : EngineSerialization.IsSerializableClass(t))
+            if (deep ? (t.IsClass && !EngineSerialization.IsSystemType(t)) : EngineSerialization.IsSerializableClass(t))
             {
                 object n;
                 try { n = Activator.CreateInstance(t, true); }

@@ -41,7 +41,6 @@ namespace UnityEngine
             co.m_Wait = y;
             co.m_ReadyFrame = Time.frameCount + 1;
             if (y is WaitForSeconds w) co.m_ResumeAt = Time.time + w.m_Seconds;
-            else if (y is WaitForSecondsRealtime r) co.m_ResumeAt = Time.unscaledTime + r.waitTime;
             else if (y is Coroutine inner)
             {
                 if (!inner.m_Done) inner.m_Waiters.Add(co);
@@ -74,7 +73,6 @@ namespace UnityEngine
                 case Coroutine inner: return inner.m_Done;
                 case AsyncOperation op: return op.isDone;
                 case WaitForSeconds _: return Time.time >= co.m_ResumeAt - Epsilon;
-                case WaitForSecondsRealtime _: return Time.unscaledTime >= co.m_ResumeAt - Epsilon;
                 default: return true;
             }
         }
@@ -89,17 +87,6 @@ namespace UnityEngine
                 if (Ready(co)) Step(co);
             }
             running.RemoveAll(c => c.m_Done);
-        }
-
-        internal static void Stop(Coroutine co)
-        {
-            if (co != null) co.m_Done = true;
-        }
-
-        internal static void Stop(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (Coroutine co in running)
-                if (ReferenceEquals(co.m_Owner, owner) && ReferenceEquals(co.m_Routine, routine)) co.m_Done = true;
         }
 
         internal static void StopAll(MonoBehaviour owner)

@@ -43,10 +43,13 @@ namespace UnityEngine
             if (c is MonoBehaviour mb) Behaviours.Add(mb);
         }
 
+        // A new ScriptableObject, created or copied: registered, then Awake and OnEnable.
         internal static void RegisterScriptableObject(ScriptableObject so)
         {
             created.Add(so);
             Scriptables.Add(so);
+            EngineMessages.Call(so, "Awake");
+            EngineMessages.Call(so, "OnEnable");
         }
 
         internal static bool InLoadedScene(GameObject go)
@@ -57,14 +60,14 @@ namespace UnityEngine
             return s == null || s.Loaded;
         }
 
-        internal static IEnumerable<Object> Find(Type type, bool includeInactive)
+        internal static IEnumerable<Object> Find(Type type)
         {
             if (type == typeof(GameObject))
             {
                 for (int i = 0; i < GameObjects.Count; i++)
                 {
                     GameObject go = GameObjects[i];
-                    if (!go.m_Destroyed && InLoadedScene(go) && (includeInactive || go.activeInHierarchy)) yield return go;
+                    if (!go.m_Destroyed && InLoadedScene(go) && go.activeInHierarchy) yield return go;
                 }
                 yield break;
             }
@@ -77,8 +80,7 @@ namespace UnityEngine
             for (int i = 0; i < Components.Count; i++)
             {
                 Component c = Components[i];
-                if (c.m_Destroyed || !type.IsInstanceOfType(c) || !InLoadedScene(c.m_GameObject)) continue;
-                if (includeInactive || c.m_GameObject.activeInHierarchy) yield return c;
+                if (!c.m_Destroyed && type.IsInstanceOfType(c) && InLoadedScene(c.m_GameObject) && c.m_GameObject.activeInHierarchy) yield return c;
             }
         }
 
@@ -91,8 +93,7 @@ namespace UnityEngine
                 return null;
             }
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
-                foreach (Type t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
-                    if (t != null && !t.IsAbstract && go.GetComponent(t) == null) AddComponent(go, t);
+                if (!rc.m_Type0.IsAbstract && go.GetComponent(rc.m_Type0) == null) AddComponent(go, rc.m_Type0);
 
             if (typeof(Transform).IsAssignableFrom(type))
             {
@@ -126,7 +127,6 @@ namespace UnityEngine
         internal static void EndDefer()
         {
             if (--DeferDepth > 0) return;
-            DeferDepth = 0;
             List<MonoBehaviour> list = deferred;
             deferred = new List<MonoBehaviour>();
             foreach (MonoBehaviour mb in list) mb.m_Deferred = false;
@@ -162,33 +162,21 @@ namespace UnityEngine
             if (go.m_IsPrefab || go.m_Destroyed) return;
             bool now = go.activeInHierarchy;
             if (now == wasActive) return;
-            if (now)
+            foreach (MonoBehaviour mb in BehavioursUnder(go, false))
             {
-                foreach (GameObject g in new List<GameObject>(GameObject.Walk(go, false)))
-                    foreach (Component c in g.m_Components.ToArray())
-                        if (c is MonoBehaviour mb && !mb.m_Deferred && !mb.m_Destroyed && g.activeInHierarchy) AwakeAndEnable(mb);
-            }
-            else
-            {
-                foreach (GameObject g in WasActiveSubtree(go))
-                    foreach (Component c in g.m_Components.ToArray())
-                        if (c is MonoBehaviour mb && !mb.m_Deferred && !mb.m_Destroyed) Disable(mb);
+                if (mb.m_Deferred || mb.m_Destroyed) continue;
+                if (!now) Disable(mb);
+                else if (mb.m_GameObject.activeInHierarchy) AwakeAndEnable(mb);
             }
         }
 
-        // go and the descendants reached through activeSelf children (those that were active with it).
-        static List<GameObject> WasActiveSubtree(GameObject go)
+        // The behaviours of go and the objects under it (all, or those active along with go), listed before any message runs.
+        static List<MonoBehaviour> BehavioursUnder(GameObject go, bool includeInactive)
         {
-            List<GameObject> list = new List<GameObject>();
-            Stack<Transform> stack = new Stack<Transform>();
-            stack.Push(go.m_Transform);
-            while (stack.Count > 0)
-            {
-                Transform t = stack.Pop();
-                list.Add(t.gameObject);
-                for (int i = t.m_Children.Count - 1; i >= 0; i--)
-                    if (t.m_Children[i].gameObject.m_ActiveSelf) stack.Push(t.m_Children[i]);
-            }
+            List<MonoBehaviour> list = new List<MonoBehaviour>();
+            foreach (GameObject g in GameObject.Walk(go, includeInactive))
+                foreach (Component c in g.m_Components)
+                    if (c is MonoBehaviour mb) list.Add(mb);
             return list;
         }
 
@@ -271,12 +259,10 @@ namespace UnityEngine
             if (!go.m_IsPrefab)
             {
                 if (go.activeInHierarchy)
-                    foreach (GameObject g in WasActiveSubtree(go))
-                        foreach (Component c in g.m_Components.ToArray())
-                            if (c is MonoBehaviour mb && !mb.m_Destroyed) Disable(mb);
-                foreach (GameObject g in all)
-                    foreach (Component c in g.m_Components.ToArray())
-                        if (c is MonoBehaviour mb && !mb.m_Destroyed && mb.m_Awoken) EngineMessages.Call(mb, "OnDestroy");
+                    foreach (MonoBehaviour mb in BehavioursUnder(go, false))
+                        if (!mb.m_Destroyed) Disable(mb);
+                foreach (MonoBehaviour mb in BehavioursUnder(go, true))
+                    if (!mb.m_Destroyed && mb.m_Awoken) EngineMessages.Call(mb, "OnDestroy");
             }
             Transform t = go.m_Transform;
             if (t.m_Parent != null) { t.m_Parent.m_Children.Remove(t); t.m_Parent = null; }

@@ -8,23 +8,18 @@ namespace UnityEngine
 {
     internal static class EngineMessages
     {
-        const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         static readonly Dictionary<(Type, string, int), MethodInfo> cache = new Dictionary<(Type, string, int), MethodInfo>();
-
-        static bool IsEngineBase(Type t) =>
-            t == typeof(MonoBehaviour) || t == typeof(Behaviour) || t == typeof(Component) ||
-            t == typeof(ScriptableObject) || t == typeof(Object) || t == typeof(object);
 
         // The method on the most derived class that declares `name` (public or not), preferring one
         // that takes argc arguments, then one with none.
-        internal static MethodInfo Find(Type type, string name, int argc)
+        static MethodInfo Find(Type type, string name, int argc)
         {
             var key = (type, name, argc);
             if (cache.TryGetValue(key, out MethodInfo found)) return found;
-            for (Type t = type; t != null && !IsEngineBase(t); t = t.BaseType)
+            for (Type t = type; t != null && !EngineSerialization.IsEngineBase(t); t = t.BaseType)
             {
                 MethodInfo exact = null, none = null, one = null;
-                foreach (MethodInfo m in t.GetMethods(Declared))
+                foreach (MethodInfo m in t.GetMethods(EngineSerialization.Declared))
                 {
                     if (m.Name != name || m.IsGenericMethodDefinition) continue;
                     int n = m.GetParameters().Length;
@@ -45,12 +40,6 @@ namespace UnityEngine
             if (args == null) args = new object[] { null };
             MethodInfo m = Find(target.GetType(), name, args.Length);
             if (m == null) return false;
-            Invoke(target, m, args);
-            return true;
-        }
-
-        internal static void Invoke(Object target, MethodInfo m, object[] args)
-        {
             ParameterInfo[] ps = m.GetParameters();
             object[] a;
             if (ps.Length == 0) a = null;
@@ -69,16 +58,7 @@ namespace UnityEngine
             {
                 Debug.LogException(ex);
             }
-        }
-
-        // Every MonoBehaviour of go that has the method (enabled or not). Returns whether any had it.
-        internal static bool SendToObject(GameObject go, string name, params object[] args)
-        {
-            if (Object.IsNull(go) || go.m_IsPrefab) return false;
-            bool any = false;
-            foreach (Component c in go.m_Components.ToArray())
-                if (c is MonoBehaviour mb && !mb.m_Destroyed && Call(mb, name, args)) any = true;
-            return any;
+            return true;
         }
     }
 }

@@ -19,13 +19,17 @@ namespace UnityEngine
             Registered.Clear(); Loaded.Clear(); pending.Clear(); Active = null;
         }
 
+        // Whether the scene has a builder; logs Unity's error if not.
+        internal static bool CanLoad(string name)
+        {
+            if (name != null && Registered.ContainsKey(name)) return true;
+            Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
+            return false;
+        }
+
         internal static AsyncOperation RequestLoad(string name, LoadSceneMode mode)
         {
-            if (name == null || !Registered.ContainsKey(name))
-            {
-                Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings or the AssetBundle has not been loaded.");
-                return null;
-            }
+            if (!CanLoad(name)) return null;
             Op op = new Op { Name = name, Mode = mode, Async = new AsyncOperation(), Frame = Time.frameCount };
             pending.Add(op);
             return op.Async;

@@ -11,7 +11,7 @@ namespace UnityEngine
         internal const BindingFlags Declared = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
         internal static readonly Assembly Stubs = typeof(Object).Assembly;
 
-        // The engine's own base classes: their fields are engine state, never copied or defaulted.
+        // The engine's own base classes: their fields are engine state, never copied or defaulted, and their methods are no messages.
         internal static bool IsEngineBase(Type t) =>
             t == typeof(Object) || t == typeof(Component) || t == typeof(Behaviour) || t == typeof(MonoBehaviour) ||
             t == typeof(ScriptableObject) || t == typeof(Transform) || t == typeof(GameObject) || t == typeof(object);
@@ -22,10 +22,10 @@ namespace UnityEngine
                 foreach (FieldInfo f in t.GetFields(Declared)) yield return f;
         }
 
-        // Public or [SerializeField], not [NonSerialized], static, const or readonly.
+        // Public or [SerializeField], not [NonSerialized] or readonly (Fields yields no static ones).
         internal static bool IsSerializedField(FieldInfo f)
         {
-            if (f.IsStatic || f.IsLiteral || f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
+            if (f.IsInitOnly || (f.Attributes & FieldAttributes.NotSerialized) != 0) return false;
             return f.IsPublic || f.IsDefined(typeof(SerializeField), true);
         }
 
@@ -37,9 +37,9 @@ namespace UnityEngine
             return false;
         }
 
-        static bool IsSystemType(Type t) => t.Namespace != null && (t.Namespace == "System" || t.Namespace.StartsWith("System."));
+        internal static bool IsSystemType(Type t) => t.Namespace != null && (t.Namespace == "System" || t.Namespace.StartsWith("System."));
 
-        static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
+        internal static bool IsList(Type t) => t.IsGenericType && t.GetGenericTypeDefinition() == typeof(List<>);
 
         // A class Unity serializes by value: [Serializable] (not from System), UnityEvents and UnityEngine's own value classes.
         internal static bool IsSerializableClass(Type t)

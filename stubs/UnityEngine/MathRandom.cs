@@ -15,8 +15,6 @@ namespace UnityEngine
             Engine.OnReset += () => rng = new System.Random(DefaultSeed);
         }
 
-        public static float value => (float)rng.NextDouble();
-
         public static int Range(int minInclusive, int maxExclusive)
         {
             if (maxExclusive == minInclusive) return minInclusive;

@@ -3,18 +3,15 @@ namespace UnityEngine
 {
     public struct Ray
     {
-        private Vector3 m_Origin;
-        private Vector3 m_Direction;
-
         public Ray(Vector3 origin, Vector3 direction)
         {
-            m_Origin = origin;
-            m_Direction = direction.normalized;
+            this.origin = origin;
+            this.direction = direction.normalized;
         }
 
-        public Vector3 origin { get { return m_Origin; } set { m_Origin = value; } }
-        public Vector3 direction { get { return m_Direction; } set { m_Direction = value.normalized; } }
+        public Vector3 origin { get; }
+        public Vector3 direction { get; }
 
-        public override string ToString() => "Origin: " + m_Origin + ", Dir: " + m_Direction;
+        public override string ToString() => "Origin: " + origin + ", Dir: " + direction;
     }
 }

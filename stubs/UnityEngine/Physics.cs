@@ -6,67 +6,39 @@ namespace UnityEngine
 {
     public static class Physics
     {
-        public const int IgnoreRaycastLayer = 1 << 2;
-        public const int DefaultRaycastLayers = ~IgnoreRaycastLayer;
+        public const int DefaultRaycastLayers = ~(1 << 2);
         public const int AllLayers = ~0;
-
-        private static readonly Vector3 DefaultGravity = new Vector3(0f, -9.81f, 0f);
-        public static Vector3 gravity { get; set; } = DefaultGravity;
-        public static bool queriesHitTriggers { get; set; } = true;
-        public static bool autoSyncTransforms { get; set; }
-
-        internal static void ResetSettings()
-        {
-            gravity = DefaultGravity;
-            queriesHitTriggers = true;
-            autoSyncTransforms = false;
-        }
 
         // Transforms are read directly, so there is nothing to sync.
         public static void SyncTransforms() { }
 
         // ---- Raycast ----
         public static bool Raycast(Vector3 origin, Vector3 direction, float maxDistance = Mathf.Infinity,
-            int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
+            int layerMask = DefaultRaycastLayers)
         {
-            return Cast(origin, direction, maxDistance, layerMask, queryTriggerInteraction, out _);
-        }
-
-        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity,
-            int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
-        {
-            return Cast(origin, direction, maxDistance, layerMask, queryTriggerInteraction, out hitInfo);
-        }
-
-        public static bool Raycast(Ray ray, float maxDistance = Mathf.Infinity, int layerMask = DefaultRaycastLayers,
-            QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
-        {
-            return Cast(ray.origin, ray.direction, maxDistance, layerMask, queryTriggerInteraction, out _);
+            return Raycast(origin, direction, out _, maxDistance, layerMask);
         }
 
         public static bool Raycast(Ray ray, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity,
-            int layerMask = DefaultRaycastLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
+            int layerMask = DefaultRaycastLayers)
         {
-            return Cast(ray.origin, ray.direction, maxDistance, layerMask, queryTriggerInteraction, out hitInfo);
+            return Raycast(ray.origin, ray.direction, out hitInfo, maxDistance, layerMask);
         }
 
-        private static bool Cast(Vector3 origin, Vector3 direction, float maxDistance, int layerMask,
-            QueryTriggerInteraction q, out RaycastHit hitInfo)
+        public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance = Mathf.Infinity,
+            int layerMask = DefaultRaycastLayers)
         {
             hitInfo = default;
             Vector3 dir = direction.normalized;
-            if (dir == Vector3.zero || maxDistance < 0f) return false;
-            bool found = false;
             float best = float.PositiveInfinity;
-            foreach (Collider c in Candidates(layerMask, q))
+            foreach (Collider c in Colliders(layerMask))
             {
                 if (!RayBox(c.bounds, origin, dir, out float dist, out Vector3 normal)) continue;
                 if (dist > maxDistance || dist >= best) continue;
                 best = dist;
-                found = true;
                 hitInfo = new RaycastHit { point = origin + dir * dist, normal = normal, distance = dist, collider = c };
             }
-            return found;
+            return hitInfo.collider != null;
         }
 
         // Slab test. Misses when the ray starts inside the box (it must enter it going forward).
@@ -100,44 +72,29 @@ namespace UnityEngine
         }
 
         // ---- Overlaps ----
-        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = AllLayers,
-            QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
+        public static Collider[] OverlapSphere(Vector3 position, float radius, int layerMask = DefaultRaycastLayers)
         {
-            var result = new List<Collider>();
-            foreach (Collider c in Candidates(layerMask, queryTriggerInteraction))
-            {
-                if ((c.bounds.ClosestPoint(position) - position).sqrMagnitude <= radius * radius) result.Add(c);
-            }
-            return result.ToArray();
+            return Colliders(layerMask).FindAll(c => (c.bounds.ClosestPoint(position) - position).sqrMagnitude <= radius * radius).ToArray();
         }
 
-        public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation = default,
-            int layerMask = AllLayers, QueryTriggerInteraction queryTriggerInteraction = QueryTriggerInteraction.UseGlobal)
+        public static Collider[] OverlapBox(Vector3 center, Vector3 halfExtents, Quaternion orientation, int layerMask = DefaultRaycastLayers)
         {
-            if (orientation.x == 0f && orientation.y == 0f && orientation.z == 0f && orientation.w == 0f) orientation = Quaternion.identity;
             Vector3[] axesA = { orientation * Vector3.right, orientation * Vector3.up, orientation * Vector3.forward };
-            Vector3 he = new Vector3(Math.Abs(halfExtents.x), Math.Abs(halfExtents.y), Math.Abs(halfExtents.z));
-            var result = new List<Collider>();
-            foreach (Collider c in Candidates(layerMask, queryTriggerInteraction))
-            {
-                Bounds b = c.bounds;
-                if (BoxesOverlap(center, axesA, he, b.center, b.extents)) result.Add(c);
-            }
-            return result.ToArray();
+            return Colliders(layerMask).FindAll(c => BoxesOverlap(center, axesA, halfExtents, c.bounds)).ToArray();
         }
 
         // Separating-axis test: oriented box A against axis-aligned box B.
-        private static bool BoxesOverlap(Vector3 ca, Vector3[] axesA, Vector3 ea, Vector3 cb, Vector3 eb)
+        private static bool BoxesOverlap(Vector3 ca, Vector3[] axesA, Vector3 ea, Bounds b)
         {
             Vector3[] axesB = { Vector3.right, Vector3.up, Vector3.forward };
-            Vector3 t = cb - ca;
+            Vector3 t = b.center - ca, eb = b.extents;
             var tests = new List<Vector3>(15);
             tests.AddRange(axesA);
             tests.AddRange(axesB);
             foreach (Vector3 a in axesA)
-                foreach (Vector3 b in axesB)
+                foreach (Vector3 u in axesB)
                 {
-                    Vector3 x = Vector3.Cross(a, b);
+                    Vector3 x = Vector3.Cross(a, u);
                     if (x.sqrMagnitude > 1e-8f) tests.Add(x.normalized);
                 }
             foreach (Vector3 l in tests)
@@ -149,19 +106,12 @@ namespace UnityEngine
             return true;
         }
 
-        // Colliders taking part, on a layer in the mask, triggers as asked.
-        internal static IEnumerable<Collider> Candidates(int layerMask, QueryTriggerInteraction q)
+        // Colliders taking part (triggers too), on a layer in the mask.
+        internal static List<Collider> Colliders(int layerMask = AllLayers)
         {
-            bool triggers = q == QueryTriggerInteraction.Collide || (q == QueryTriggerInteraction.UseGlobal && queriesHitTriggers);
             var list = new List<Collider>();
             foreach (Collider c in Engine.Live<Collider>())
-            {
-                if (!c.Participates) continue;
-                if (c.isTrigger && !triggers) continue;
-                int layer = c.gameObject.layer;
-                if (layer < 0 || layer > 31 || ((1 << layer) & layerMask) == 0) continue;
-                list.Add(c);
-            }
+                if (c.Participates && ((1 << c.gameObject.layer) & layerMask) != 0) list.Add(c);
             return list;
         }
     }

@@ -20,7 +20,6 @@ namespace UnityEngine
             get
             {
                 Transform t = transform;
-                if (t == null) return new Bounds(Vector3.zero, Vector3.zero);
                 Vector3 scale = t.lossyScale;
                 Vector3 absScale = new Vector3(Math.Abs(scale.x), Math.Abs(scale.y), Math.Abs(scale.z));
                 Quaternion rot = t.rotation;
@@ -44,7 +43,7 @@ namespace UnityEngine
         internal virtual Vector3 LocalExtents(Vector3 absScale) => Vector3.zero;
 
         // Takes part in physics: not destroyed, enabled, and its object active.
-        internal bool Participates => this != null && m_Enabled && gameObject != null && gameObject.activeInHierarchy;
+        internal bool Participates => this != null && m_Enabled && gameObject.activeInHierarchy;
 
         internal static T FindUp<T>(Transform t) where T : Component
         {

@@ -4,29 +4,20 @@ namespace UnityEngine
     public struct ContactPoint
     {
         public Vector3 point { get; internal set; }
-        public Vector3 normal { get; internal set; }
-        public Collider thisCollider { get; internal set; }
-        public Collider otherCollider { get; internal set; }
     }
 
     public class Collision
     {
-        private readonly ContactPoint[] m_Contacts;
+        private readonly ContactPoint m_Contact;
 
-        internal Collision(Collider other, Vector3 relativeVelocity, ContactPoint contact)
+        internal Collision(Collider other, ContactPoint contact)
         {
             collider = other;
-            this.relativeVelocity = relativeVelocity;
-            m_Contacts = new[] { contact };
+            m_Contact = contact;
         }
 
-        // The collider hit (the other one).
+        // The collider hit (the other one), and the one contact point.
         public Collider collider { get; }
-        public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
-        public GameObject gameObject => collider != null ? collider.gameObject : null;
-        public Transform transform => collider != null ? collider.transform : null;
-        public Vector3 relativeVelocity { get; }
-        public ContactPoint[] contacts => (ContactPoint[])m_Contacts.Clone();
-        public ContactPoint GetContact(int index) => m_Contacts[index];
+        public ContactPoint GetContact(int index) => m_Contact;
     }
 }

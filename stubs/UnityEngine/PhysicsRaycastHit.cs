@@ -3,11 +3,10 @@ namespace UnityEngine
 {
     public struct RaycastHit
     {
-        public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public float distance { get; set; }
+        public Vector3 point { get; internal set; }
+        public Vector3 normal { get; internal set; }
+        public float distance { get; internal set; }
         public Collider collider { get; internal set; }
         public Transform transform => collider != null ? collider.transform : null;
-        public Rigidbody rigidbody => collider != null ? collider.attachedRigidbody : null;
     }
 }

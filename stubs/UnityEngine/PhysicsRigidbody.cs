@@ -7,38 +7,23 @@ namespace UnityEngine
         [SerializeField] private bool m_UseGravity = true;
         [SerializeField] private bool m_IsKinematic;
 
-        [System.NonSerialized] internal bool m_HasMove;
-        [System.NonSerialized] internal Vector3 m_MoveTarget;
+        [System.NonSerialized] internal Vector3? m_MoveTarget;
 
-        public float mass { get { return m_Mass; } set { m_Mass = value > 1e-7f ? value : 1e-7f; } }
+        public float mass { get { return m_Mass; } set { m_Mass = value; } }
         public bool useGravity { get { return m_UseGravity; } set { m_UseGravity = value; } }
         public bool isKinematic { get { return m_IsKinematic; } set { m_IsKinematic = value; } }
         [field: System.NonSerialized] public Vector3 velocity { get; set; }
-
-        public Vector3 position
-        {
-            get { return transform.position; }
-            set { transform.position = value; m_HasMove = false; }
-        }
 
         // Applied at the next physics step.
         public void MovePosition(Vector3 position)
         {
             m_MoveTarget = position;
-            m_HasMove = true;
         }
 
         public void AddForce(Vector3 force, ForceMode mode = ForceMode.Force)
         {
             if (m_IsKinematic) return;
-            float dt = Time.fixedDeltaTime;
-            switch (mode)
-            {
-                case ForceMode.Force: velocity += force * (dt / m_Mass); break;
-                case ForceMode.Acceleration: velocity += force * dt; break;
-                case ForceMode.Impulse: velocity += force / m_Mass; break;
-                case ForceMode.VelocityChange: velocity += force; break;
-            }
+            velocity += force / m_Mass * (mode == ForceMode.Force ? Time.fixedDeltaTime : 1f);
         }
 
         // Only the linear part: the body does not rotate.

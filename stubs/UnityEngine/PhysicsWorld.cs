@@ -20,7 +20,6 @@ namespace UnityEngine
             {
                 s_Triggers = new Dictionary<long, (Collider, Collider)>();
                 s_Contacts = new Dictionary<long, (Rigidbody, Collider)>();
-                Physics.ResetSettings();
             };
         }
 
@@ -32,14 +31,10 @@ namespace UnityEngine
         }
 
         // ---- shape helpers ----
-        internal static bool StrictOverlap(Bounds a, Bounds b)
-        {
-            Vector3 amin = a.min, amax = a.max, bmin = b.min, bmax = b.max;
-            for (int i = 0; i < 3; i++)
-                if (!(amin[i] < bmax[i] - Eps && amax[i] > bmin[i] + Eps)) return false;
-            return true;
-        }
+        // Boxes overlapping by more than Eps on every axis (touching faces do not count).
+        internal static bool StrictOverlap(Bounds a, Bounds b) => Touching(a, b, -Eps);
 
+        // Boxes within slack of each other on every axis.
         private static bool Touching(Bounds a, Bounds b, float slack)
         {
             Vector3 amin = a.min, amax = a.max, bmin = b.min, bmax = b.max;
@@ -82,36 +77,27 @@ namespace UnityEngine
             if (rb != null && rb.gameObject != go) Engine.Send(rb.gameObject, method, arg);
         }
 
-        private static List<Collider> LiveColliders()
-        {
-            var list = new List<Collider>();
-            foreach (Collider c in Engine.Live<Collider>())
-                if (c.Participates) list.Add(c);
-            return list;
-        }
-
         // ---- rigidbodies ----
         private static void MoveBodies(float dt)
         {
             var bodies = new List<Rigidbody>();
             foreach (Rigidbody rb in Engine.Live<Rigidbody>())
-                if (rb != null && rb.gameObject != null && rb.gameObject.activeInHierarchy) bodies.Add(rb);
+                if (rb.gameObject.activeInHierarchy) bodies.Add(rb);
 
             foreach (Rigidbody rb in bodies)
             {
-                if (!rb.m_HasMove) continue;
-                rb.m_HasMove = false;
-                rb.transform.position = rb.m_MoveTarget;
+                if (rb.m_MoveTarget is Vector3 target) rb.transform.position = target;
+                rb.m_MoveTarget = null;
             }
 
             foreach (Rigidbody rb in bodies)
             {
-                if (rb == null || rb.isKinematic) continue;
-                if (rb.useGravity) rb.velocity += Physics.gravity * dt;
+                if (rb.isKinematic) continue;
+                if (rb.useGravity) rb.velocity += new Vector3(0f, -9.81f, 0f) * dt;
                 Vector3 delta = rb.velocity * dt;
                 if (delta.sqrMagnitude == 0f) continue;
 
-                List<Collider> all = LiveColliders();
+                List<Collider> all = Physics.Colliders();
                 if (!OwnBounds(rb, all, out Bounds self, out Collider mine))
                 {
                     rb.transform.position += delta;
@@ -120,33 +106,29 @@ namespace UnityEngine
 
                 float bestT = float.PositiveInfinity;
                 Collider hit = null;
-                Vector3 hitNormal = Vector3.zero;
                 foreach (Collider o in all)
                 {
-                    if (o.isTrigger || o.attachedRigidbody == rb || o.gameObject == rb.gameObject) continue;
+                    if (o.isTrigger || o.attachedRigidbody == rb) continue;
                     Bounds ob = o.bounds;
                     float t;
-                    Vector3 n;
                     if (StrictOverlap(self, ob))
                     {
                         Penetration(self, ob, out int axis, out float sign);
                         if (sign * delta[axis] <= 0f) continue;
                         t = 0f;
-                        n = Vector3.zero;
-                        n[axis] = -sign;
                     }
                     else
                     {
                         var grown = new Bounds(ob.center, ob.size + self.size - new Vector3(Eps, Eps, Eps) * 2f);
                         float len = delta.magnitude;
                         Vector3 dir = delta / len;
-                        if (!Physics.RayBox(grown, self.center, dir, out float dist, out n)) continue;
+                        if (!Physics.RayBox(grown, self.center, dir, out float dist, out _)) continue;
                         if (dist > len) continue;
                         // Stop where the boxes touch (the shrunk box above only ignores grazing).
                         var touch = new Bounds(ob.center, ob.size + self.size);
                         t = Physics.RayBox(touch, self.center, dir, out float touchDist, out _) ? Math.Min(touchDist, dist) / len : 0f;
                     }
-                    if (t < bestT) { bestT = t; hit = o; hitNormal = n; }
+                    if (t < bestT) { bestT = t; hit = o; }
                 }
 
                 if (hit == null)
@@ -156,7 +138,6 @@ namespace UnityEngine
                 }
 
                 // Stops where it touches.
-                Vector3 before = rb.velocity;
                 rb.transform.position += delta * bestT;
                 rb.velocity = Vector3.zero;
 
@@ -164,17 +145,9 @@ namespace UnityEngine
                 if (s_Contacts.ContainsKey(key)) continue;
                 s_Contacts[key] = (rb, hit);
 
-                Bounds moved = self;
-                moved.center = self.center + delta * bestT;
-                Vector3 point = hit.bounds.ClosestPoint(moved.center);
-                Rigidbody otherBody = hit.attachedRigidbody;
-                Vector3 relative = before - (otherBody != null ? otherBody.velocity : Vector3.zero);
-                var toBody = new Collision(hit, relative,
-                    new ContactPoint { point = point, normal = hitNormal, thisCollider = mine, otherCollider = hit });
-                var toOther = new Collision(mine, -relative,
-                    new ContactPoint { point = point, normal = -hitNormal, thisCollider = hit, otherCollider = mine });
-                SendTo(mine, "OnCollisionEnter", toBody);
-                SendTo(hit, "OnCollisionEnter", toOther);
+                var contact = new ContactPoint { point = hit.bounds.ClosestPoint(self.center + delta * bestT) };
+                SendTo(mine, "OnCollisionEnter", new Collision(hit, contact));
+                SendTo(hit, "OnCollisionEnter", new Collision(mine, contact));
             }
         }
 
@@ -196,13 +169,13 @@ namespace UnityEngine
         private static void ForgetContacts()
         {
             if (s_Contacts.Count == 0) return;
-            List<Collider> all = LiveColliders();
+            List<Collider> all = Physics.Colliders();
             var gone = new List<long>();
             foreach (var kv in s_Contacts)
             {
                 Rigidbody rb = kv.Value.body;
                 Collider o = kv.Value.other;
-                bool keep = rb != null && rb.gameObject.activeInHierarchy && o.Participates
+                bool keep = rb != null && o.Participates
                     && OwnBounds(rb, all, out Bounds b, out _) && Touching(b, o.bounds, 0.01f);
                 if (!keep) gone.Add(kv.Key);
             }
@@ -215,7 +188,7 @@ namespace UnityEngine
 
         private static void UpdateTriggers()
         {
-            List<Collider> all = LiveColliders();
+            List<Collider> all = Physics.Colliders();
             var now = new Dictionary<long, (Collider, Collider)>();
             var entered = new List<(Collider, Collider)>();
             foreach (Collider t in all)
@@ -226,9 +199,8 @@ namespace UnityEngine
                 bool tMoves = tBody != null || t is CharacterController;
                 foreach (Collider o in all)
                 {
-                    if (o == t || o.gameObject == t.gameObject) continue;
-                    Rigidbody oBody = o.attachedRigidbody;
-                    if (tBody != null && oBody == tBody) continue;
+                    if (o.gameObject == t.gameObject) continue;
+                    if (tBody != null && o.attachedRigidbody == tBody) continue;
                     if (!tMoves && !HasBody(o)) continue;
                     if (!Touching(tb, o.bounds, 0f)) continue;
                     long key = Key(t, o);

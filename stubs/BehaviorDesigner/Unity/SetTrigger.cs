@@ -10,14 +10,14 @@ namespace BehaviorDesigner.Runtime.Tasks.Unity.UnityAnimator
 
         public override TaskStatus OnUpdate()
         {
-            GameObject target = targetGameObject != null && targetGameObject.Value != null ? targetGameObject.Value : gameObject;
+            GameObject target = targetGameObject.Value != null ? targetGameObject.Value : gameObject;
             Animator animator = target.GetComponent<Animator>();
             if (animator == null)
             {
                 Debug.LogWarning("Animator is null on " + target.name);
                 return TaskStatus.Failure;
             }
-            animator.SetTrigger(trigger == null ? null : trigger.Value);
+            animator.SetTrigger(trigger.Value);
             return TaskStatus.Success;
         }
     }

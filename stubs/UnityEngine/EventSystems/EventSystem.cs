@@ -12,7 +12,7 @@ namespace UnityEngine.EventSystems
             {
                 foreach (EventSystem e in Engine.Live<EventSystem>())
                 {
-                    if (e != null && e.enabled && e.gameObject.activeInHierarchy) return e;
+                    if (e.isActiveAndEnabled) return e;
                 }
                 return null;
             }

@@ -10,24 +10,7 @@ namespace UnityEngine.Events
         // Serialized, so Instantiate gives the copy the listeners the host set (as inspector-set calls are copied).
         [SerializeField] private List<UnityAction> m_Listeners = new List<UnityAction>();
 
-        public void AddListener(UnityAction call)
-        {
-            if (call != null) m_Listeners.Add(call);
-        }
-
-        /// <summary>Removes every registration of this listener.</summary>
-        public void RemoveListener(UnityAction call)
-        {
-            m_Listeners.RemoveAll(l => l == call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            m_Listeners.Clear();
-        }
-
-        /// <summary>Host side: how many listeners are registered.</summary>
-        public int ListenerCount => m_Listeners.Count;
+        public void AddListener(UnityAction call) => m_Listeners.Add(call);
 
         /// <summary>Calls each listener registered when Invoke starts, in order (an exception goes to the caller, as in Unity).</summary>
         public void Invoke()
@@ -44,23 +27,7 @@ namespace UnityEngine.Events
     {
         [SerializeField] private List<UnityAction<T0>> m_Listeners = new List<UnityAction<T0>>();
 
-        public void AddListener(UnityAction<T0> call)
-        {
-            if (call != null) m_Listeners.Add(call);
-        }
-
-        public void RemoveListener(UnityAction<T0> call)
-        {
-            m_Listeners.RemoveAll(l => l == call);
-        }
-
-        public void RemoveAllListeners()
-        {
-            m_Listeners.Clear();
-        }
-
-        /// <summary>Host side: how many listeners are registered.</summary>
-        public int ListenerCount => m_Listeners.Count;
+        public void AddListener(UnityAction<T0> call) => m_Listeners.Add(call);
 
         public void Invoke(T0 arg0)
         {

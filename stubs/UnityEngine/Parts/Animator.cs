@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class Animator : Behaviour
+    public class Animator : Behaviour, IStepped
     {
         /// <summary>A clip as the host describes it.</summary>
         [Serializable]
@@ -31,24 +31,20 @@ namespace UnityEngine
         [NonSerialized] private Clip current;
         [NonSerialized] private float time;
         [NonSerialized] private int nextEvent;
-        [NonSerialized] private List<AnimationEvent> currentEvents = new List<AnimationEvent>();
         [NonSerialized] private int generation;
         [NonSerialized] private bool dormant = true;
-        [NonSerialized] private float m_Speed = 1f;
         [NonSerialized] private readonly Dictionary<string, bool> bools = new Dictionary<string, bool>();
         [NonSerialized] private readonly Dictionary<string, float> floats = new Dictionary<string, float>();
         [NonSerialized] private readonly Dictionary<string, int> ints = new Dictionary<string, int>();
-        [NonSerialized] private readonly HashSet<string> pendingTriggers = new HashSet<string>();
 
         // ---- host side ----
 
         /// <summary>Host side: adds a state with its clip length and events; the first state added is the default.</summary>
         public void AddState(string state, float length, params AnimationEvent[] events)
         {
-            var clip = new Clip { name = state, length = length };
-            if (events != null) clip.events.AddRange(events);
+            var clip = new Clip { name = state, length = length, events = new List<AnimationEvent>(events) };
+            clip.events.Sort((a, b) => a.time.CompareTo(b.time));
             m_Clips.Add(clip);
-            if (!dormant && current == null) StartState(clip);
         }
 
         /// <summary>Host side: SetTrigger(trigger) starts this state.</summary>
@@ -57,16 +53,9 @@ namespace UnityEngine
             m_Triggers.Add(new TriggerLink { trigger = trigger, state = state });
         }
 
-        /// <summary>Host side: the current state's name (null when there are no states).</summary>
-        public string CurrentState { get { Ready(); return current?.name; } }
-
         // ---- Unity API ----
 
-        public float speed
-        {
-            get => m_Speed;
-            set => m_Speed = value;
-        }
+        [field: NonSerialized] public float speed { get; set; } = 1f;
 
         public void SetTrigger(string name)
         {
@@ -74,7 +63,6 @@ namespace UnityEngine
             TriggerLink link = m_Triggers.Find(t => t.trigger == name);
             Clip clip = link == null ? null : FindClip(link.state);
             if (clip != null) StartState(clip);
-            else pendingTriggers.Add(name);
         }
 
         /// <summary>Starts the state; a state that is already playing goes on from where it is.</summary>
@@ -93,7 +81,6 @@ namespace UnityEngine
         public void SetBool(string name, bool value) { if (Ready()) bools[name] = value; }
         public bool GetBool(string name) { Ready(); return bools.TryGetValue(name, out bool v) && v; }
         public void SetFloat(string name, float value) { if (Ready()) floats[name] = value; }
-        public float GetFloat(string name) { Ready(); return floats.TryGetValue(name, out float v) ? v : 0f; }
         public void SetInteger(string name, int value) { if (Ready()) ints[name] = value; }
 
         public AnimatorStateInfo GetCurrentAnimatorStateInfo(int layerIndex)
@@ -105,7 +92,11 @@ namespace UnityEngine
         /// <summary>Back to the default state at time 0, with every parameter cleared.</summary>
         public void Rebind()
         {
-            ResetToDefault();
+            bools.Clear();
+            floats.Clear();
+            ints.Clear();
+            current = null;
+            if (m_Clips.Count > 0) StartState(m_Clips[0]);
         }
 
         // ---- stepping ----
@@ -114,7 +105,7 @@ namespace UnityEngine
         // off, it starts over in the default state with its parameters reset, as Unity's does.
         private bool Ready()
         {
-            if (!(enabled && gameObject.activeInHierarchy))
+            if (!isActiveAndEnabled)
             {
                 dormant = true;
                 return false;
@@ -122,20 +113,9 @@ namespace UnityEngine
             if (dormant)
             {
                 dormant = false;
-                ResetToDefault();
+                Rebind();
             }
             return true;
-        }
-
-        private void ResetToDefault()
-        {
-            bools.Clear();
-            floats.Clear();
-            ints.Clear();
-            pendingTriggers.Clear();
-            current = null;
-            if (m_Clips.Count > 0) StartState(m_Clips[0]);
-            else generation++;
         }
 
         private Clip FindClip(string name) => m_Clips.Find(c => c.name == name);
@@ -146,47 +126,31 @@ namespace UnityEngine
             current = clip;
             time = 0f;
             nextEvent = 0;
-            currentEvents = new List<AnimationEvent>(clip.events);
-            currentEvents.Sort((a, b) => a.time.CompareTo(b.time));
         }
 
-        private void Step(float deltaTime)
+        void IStepped.Step(float deltaTime)
         {
             if (!Ready() || current == null) return;
-            float advance = deltaTime * m_Speed;
+            float advance = deltaTime * speed;
             if (advance <= 0f) return; // speed 0 (or a paused game) holds the clip where it is
 
             time += advance;
             int startedIn = generation;
 
             // Events whose time has been reached, in time order; one may change the state.
-            while (nextEvent < currentEvents.Count && currentEvents[nextEvent].time <= time)
+            while (nextEvent < current.events.Count && current.events[nextEvent].time <= time)
             {
-                AnimationEvent ev = currentEvents[nextEvent++];
-                if (!string.IsNullOrEmpty(ev.functionName)) Engine.Send(gameObject, ev.functionName);
-                if (this == null || generation != startedIn || !(enabled && gameObject.activeInHierarchy)) return;
+                Engine.Send(gameObject, current.events[nextEvent++].functionName);
+                if (generation != startedIn || !isActiveAndEnabled) return;
             }
 
             if (time >= current.length)
             {
                 // The default state loops (one of no length just stays); any other state returns
                 // to the default at its end.
-                Clip def = m_Clips.Count > 0 ? m_Clips[0] : null;
-                if (def != null && (current != def || def.length > 0f)) StartState(def);
+                Clip def = m_Clips[0];
+                if (current != def || def.length > 0f) StartState(def);
             }
-        }
-
-        #pragma warning disable CA2255 // a library registering its engine hooks
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Register()
-        {
-            Engine.AnimatorStep += deltaTime =>
-            {
-                foreach (Animator animator in new List<Animator>(Engine.Live<Animator>()))
-                {
-                    if (animator != null) animator.Step(deltaTime);
-                }
-            };
         }
     }
 }

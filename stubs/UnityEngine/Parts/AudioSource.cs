@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-    public class AudioSource : Behaviour
+    public class AudioSource : Behaviour, IStepped
     {
         /// <summary>Host side: one sound a player would hear now.</summary>
         public class Sound
@@ -12,9 +12,10 @@ namespace UnityEngine
             public AudioClip clip;
             /// <summary>The source playing it, or null for PlayClipAtPoint.</summary>
             public AudioSource source;
+            /// <summary>Where a PlayClipAtPoint sound plays.</summary>
             public Vector3 position;
             public bool loop;
-            /// <summary>Seconds left (infinity while looping).</summary>
+            /// <summary>Seconds left of a one-shot.</summary>
             public float remaining;
             public bool oneShot;
 
@@ -27,7 +28,6 @@ namespace UnityEngine
 
         [SerializeField] private AudioClip m_Clip;
         [SerializeField] private float m_Volume = 1f;
-        [SerializeField] private float m_Pitch = 1f;
         [SerializeField] private bool m_Loop;
 
         // Runtime state, not copied by Instantiate.
@@ -38,20 +38,17 @@ namespace UnityEngine
 
         public AudioClip clip { get => m_Clip; set => m_Clip = value; }
         public float volume { get => m_Volume; set => m_Volume = Mathf.Clamp01(value); }
-        public float pitch { get => m_Pitch; set => m_Pitch = value; }
         public bool loop { get => m_Loop; set => m_Loop = value; }
 
         /// <summary>True from Play until the clip's length has passed (always while looping), or Stop.</summary>
-        public bool isPlaying => playing && Active;
+        public bool isPlaying => playing && isActiveAndEnabled;
 
         /// <summary>Host side: the last clip given to PlayOneShot (null clips are not recorded).</summary>
         public AudioClip lastOneShot => m_LastOneShot;
 
-        private bool Active => enabled && gameObject.activeInHierarchy;
-
         public void Play()
         {
-            if (!Active)
+            if (!isActiveAndEnabled)
             {
                 Debug.LogWarning("Can not play a disabled audio source");
                 return;
@@ -66,12 +63,10 @@ namespace UnityEngine
             position = 0f;
         }
 
-        public void PlayOneShot(AudioClip clip) => PlayOneShot(clip, 1f);
-
-        public void PlayOneShot(AudioClip clip, float volumeScale)
+        public void PlayOneShot(AudioClip clip)
         {
             if (clip == null) return;
-            if (!Active)
+            if (!isActiveAndEnabled)
             {
                 Debug.LogWarning("Can not play a disabled audio source");
                 return;
@@ -80,9 +75,7 @@ namespace UnityEngine
             oneShots.Add(new Sound { clip = clip, source = this, remaining = clip.length, oneShot = true });
         }
 
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position) => PlayClipAtPoint(clip, position, 1f);
-
-        public static void PlayClipAtPoint(AudioClip clip, Vector3 position, float volume)
+        public static void PlayClipAtPoint(AudioClip clip, Vector3 position)
         {
             if (clip == null) return;
             pointSounds.Add(new Sound { clip = clip, position = position, remaining = clip.length, oneShot = true });
@@ -94,42 +87,29 @@ namespace UnityEngine
             var list = new List<Sound>();
             foreach (AudioSource s in Engine.Live<AudioSource>())
             {
-                if (s == null || !s.Active) continue;
-                if (s.playing)
-                {
-                    list.Add(new Sound
-                    {
-                        clip = s.m_Clip, source = s, position = s.transform.position, loop = s.m_Loop,
-                        remaining = s.m_Loop ? float.PositiveInfinity : s.m_Clip.length - s.position,
-                    });
-                }
-                foreach (Sound o in s.oneShots)
-                {
-                    o.position = s.transform.position;
-                    list.Add(o);
-                }
+                if (!s.isActiveAndEnabled) continue;
+                if (s.playing) list.Add(new Sound { clip = s.m_Clip, source = s, loop = s.m_Loop });
+                list.AddRange(s.oneShots);
             }
             list.AddRange(pointSounds);
             return list;
         }
 
-        private void Step(float deltaTime)
+        void IStepped.Step(float deltaTime)
         {
-            if (!Active)
+            if (!isActiveAndEnabled)
             {
                 // A disabled or deactivated source stops, as in Unity.
-                playing = false;
-                position = 0f;
+                Stop();
                 oneShots.Clear();
                 return;
             }
-            float advance = deltaTime * Mathf.Abs(m_Pitch);
             if (playing)
             {
                 if (m_Clip == null) playing = false;
                 else
                 {
-                    position += advance;
+                    position += deltaTime;
                     if (position >= m_Clip.length)
                     {
                         if (m_Loop) position = m_Clip.length > 0f ? position % m_Clip.length : 0f;
@@ -137,29 +117,20 @@ namespace UnityEngine
                     }
                 }
             }
-            for (int i = oneShots.Count - 1; i >= 0; i--)
-            {
-                oneShots[i].remaining -= advance;
-                if (oneShots[i].remaining <= 0f) oneShots.RemoveAt(i);
-            }
+            Tick(oneShots, deltaTime);
         }
 
-        #pragma warning disable CA2255 // a library registering its engine hooks
+        // Counts one-shots down and drops those that have ended.
+        private static void Tick(List<Sound> sounds, float deltaTime)
+        {
+            foreach (Sound o in sounds) o.remaining -= deltaTime;
+            sounds.RemoveAll(o => o.remaining <= 0f);
+        }
+
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Register()
         {
-            Engine.AnimatorStep += deltaTime =>
-            {
-                foreach (AudioSource s in new List<AudioSource>(Engine.Live<AudioSource>()))
-                {
-                    if (s != null) s.Step(deltaTime);
-                }
-                for (int i = pointSounds.Count - 1; i >= 0; i--)
-                {
-                    pointSounds[i].remaining -= deltaTime;
-                    if (pointSounds[i].remaining <= 0f) pointSounds.RemoveAt(i);
-                }
-            };
+            Engine.AnimatorStep += deltaTime => Tick(pointSounds, deltaTime);
             Engine.OnReset += () => pointSounds.Clear();
         }
     }

@@ -16,15 +16,13 @@ namespace UnityEngine
     {
         // The placeholder screen the view rays assume.
         private const float Aspect = 16f / 9f;
-        private static RenderTexture renderSource;
-        private static RenderTexture renderDestination;
+        private static readonly RenderTexture renderSource = new RenderTexture(), renderDestination = new RenderTexture();
 
         [SerializeField] private CameraClearFlags m_ClearFlags = CameraClearFlags.Skybox;
         [SerializeField] private int m_CullingMask = -1;
         [SerializeField] private float m_FieldOfView = 60f;
 
         [System.NonSerialized] private Shader replacement;
-        [System.NonSerialized] private string replacementTag;
 
         /// <summary>The first enabled camera tagged "MainCamera" on an active object, or null.</summary>
         public static Camera main
@@ -33,7 +31,7 @@ namespace UnityEngine
             {
                 foreach (Camera c in Engine.Live<Camera>())
                 {
-                    if (c != null && c.enabled && c.gameObject.activeInHierarchy && c.gameObject.CompareTag("MainCamera"))
+                    if (c.isActiveAndEnabled && c.gameObject.CompareTag("MainCamera"))
                         return c;
                 }
                 return null;
@@ -49,13 +47,11 @@ namespace UnityEngine
         public void SetReplacementShader(Shader shader, string replacementTag)
         {
             replacement = shader;
-            this.replacementTag = replacementTag;
         }
 
         public void ResetReplacementShader()
         {
             replacement = null;
-            replacementTag = null;
         }
 
         /// <summary>The ray from the camera through a viewport point (0..1 each way; 0.5, 0.5 is straight ahead).</summary>
@@ -71,21 +67,13 @@ namespace UnityEngine
 
         private static void Render()
         {
-            if (renderSource == null) renderSource = new RenderTexture(1920, 1080, 24);
-            if (renderDestination == null) renderDestination = new RenderTexture(1920, 1080, 24);
             foreach (Camera c in new List<Camera>(Engine.Live<Camera>()))
             {
-                if (c != null && c.enabled && c.gameObject.activeInHierarchy)
-                    Engine.Send(c.gameObject, "OnRenderImage", renderSource, renderDestination);
+                if (c.isActiveAndEnabled) Engine.Send(c.gameObject, "OnRenderImage", renderSource, renderDestination);
             }
         }
 
-        #pragma warning disable CA2255 // a library registering its engine hooks
         [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Register()
-        {
-            Engine.RenderStep += Render;
-            Engine.OnReset += () => { renderSource = null; renderDestination = null; };
-        }
+        internal static void Register() => Engine.RenderStep += Render;
     }
 }

@@ -8,7 +8,6 @@ namespace UnityEngine
 
         public static void DrawCube(Vector3 center, Vector3 size) { }
 
-        #pragma warning disable CA2255 // a library registering its engine hooks
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Register()
         {

@@ -17,10 +17,10 @@ namespace UnityEngine
         // No per-renderer material copies are made: material is the assigned material itself.
         public Material material
         {
-            get => m_Materials != null && m_Materials.Length > 0 ? m_Materials[0] : null;
+            get => m_Materials.Length > 0 ? m_Materials[0] : null;
             set
             {
-                if (m_Materials == null || m_Materials.Length == 0) m_Materials = new Material[1];
+                if (m_Materials.Length == 0) m_Materials = new Material[1];
                 m_Materials[0] = value;
             }
         }
@@ -28,8 +28,8 @@ namespace UnityEngine
         /// <summary>Like Unity, reading gives a copy of the array and assigning copies the given one.</summary>
         public Material[] materials
         {
-            get => m_Materials == null ? new Material[0] : (Material[])m_Materials.Clone();
-            set => m_Materials = value == null ? new Material[0] : (Material[])value.Clone();
+            get => (Material[])m_Materials.Clone();
+            set => m_Materials = (Material[])value.Clone();
         }
     }
 
@@ -51,7 +51,6 @@ namespace UnityEngine
             get => m_Positions.Count;
             set
             {
-                if (value < 0) value = 0;
                 while (m_Positions.Count > value) m_Positions.RemoveAt(m_Positions.Count - 1);
                 while (m_Positions.Count < value) m_Positions.Add(Vector3.zero);
             }

@@ -12,7 +12,6 @@ namespace UnityEngine
         /// <summary>The same Shader object for the same name (until Engine.Reset).</summary>
         public static Shader Find(string name)
         {
-            if (name == null) return null;
             if (!found.TryGetValue(name, out Shader s))
             {
                 s = new Shader(name);
@@ -21,7 +20,6 @@ namespace UnityEngine
             return s;
         }
 
-        #pragma warning disable CA2255 // a library registering its engine hooks
         [System.Runtime.CompilerServices.ModuleInitializer]
         internal static void Register()
         {

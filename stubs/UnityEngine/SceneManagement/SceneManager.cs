@@ -7,11 +7,7 @@ namespace UnityEngine.SceneManagement
     {
         public static int sceneCount => EngineScenes.Loaded.Count;
 
-        public static Scene GetSceneAt(int index)
-        {
-            if (index < 0 || index >= EngineScenes.Loaded.Count) throw new ArgumentException("SceneManager.GetSceneAt: index out of range");
-            return new Scene(EngineScenes.Loaded[index]);
-        }
+        public static Scene GetSceneAt(int index) => new Scene(EngineScenes.Loaded[index]);
 
         public static Scene GetSceneByName(string name)
         {
@@ -33,7 +29,6 @@ namespace UnityEngine.SceneManagement
             if (go == null) throw new ArgumentException("The GameObject is null");
             if (!scene.isLoaded) throw new ArgumentException("SceneManager.MoveGameObjectToScene: the scene is not loaded");
             if (go.transform.parent != null) throw new ArgumentException("Gameobject is not a root in a scene");
-            if (go.m_IsPrefab) return;
             go.m_Scene = scene.m_Data;
         }
 

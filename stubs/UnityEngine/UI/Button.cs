@@ -19,8 +19,20 @@ namespace UnityEngine.UI
             set => m_OnClick = value;
         }
 
-        /// <summary>Host side: the object is active, the button enabled and interactable, and no CanvasGroup blocks it.</summary>
-        public bool CanBeClicked() => IsInteractable();
+        /// <summary>
+        /// Host side: interactable, enabled on an active object, and no enabled CanvasGroup on it or
+        /// a parent with interactable false.
+        /// </summary>
+        public bool CanBeClicked()
+        {
+            if (!interactable || !isActiveAndEnabled) return false;
+            for (Transform t = transform; t != null; t = t.parent)
+            {
+                CanvasGroup group = t.GetComponent<CanvasGroup>();
+                if (group != null && group.enabled && !group.interactable) return false;
+            }
+            return true;
+        }
 
         /// <summary>Host side: a player's click: if it can be clicked, selects it and runs onClick. Returns whether it did.</summary>
         public bool Click()

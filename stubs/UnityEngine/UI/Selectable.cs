@@ -15,20 +15,5 @@ namespace UnityEngine.UI
             EventSystem system = EventSystem.current;
             if (system != null) system.SetSelectedGameObject(gameObject);
         }
-
-        /// <summary>
-        /// Host side: interactable, enabled on an active object, and no enabled CanvasGroup on it or
-        /// a parent with interactable false.
-        /// </summary>
-        public bool IsInteractable()
-        {
-            if (!interactable || !enabled || !gameObject.activeInHierarchy) return false;
-            for (Transform t = transform; t != null; t = t.parent)
-            {
-                CanvasGroup group = t.GetComponent<CanvasGroup>();
-                if (group != null && group.enabled && !group.interactable) return false;
-            }
-            return true;
-        }
     }
 }

@@ -1,9 +1,7 @@
 // Stand-in for UnityEngine.Video: VideoPlayer, keeps whether it plays; raises loopPointReached at the end of a host-given length.
-using System.Collections.Generic;
-
 namespace UnityEngine.Video
 {
-    public class VideoPlayer : Behaviour
+    public class VideoPlayer : Behaviour, IStepped
     {
         public delegate void EventHandler(VideoPlayer source);
 
@@ -15,12 +13,11 @@ namespace UnityEngine.Video
         [System.NonSerialized] private bool playing;
         [System.NonSerialized] private float position;
 
-        public bool isPlaying => playing && enabled && gameObject.activeInHierarchy;
+        public bool isPlaying => playing && isActiveAndEnabled;
 
         public void Play()
         {
-            if (!(enabled && gameObject.activeInHierarchy)) return;
-            playing = true;
+            playing = isActiveAndEnabled;
         }
 
         public void Stop()
@@ -29,32 +26,15 @@ namespace UnityEngine.Video
             position = 0f;
         }
 
-        private void Step(float deltaTime)
+        // Off, it stops, as in Unity.
+        void IStepped.Step(float deltaTime)
         {
-            if (!(enabled && gameObject.activeInHierarchy))
-            {
-                playing = false;
-                return;
-            }
+            if (!isActiveAndEnabled) Stop();
             if (!playing || length <= 0f) return;
             position += deltaTime;
             if (position < length) return;
-            position = 0f;
-            playing = false;
+            Stop();
             loopPointReached?.Invoke(this);
-        }
-
-        #pragma warning disable CA2255 // a library registering its engine hooks
-        [System.Runtime.CompilerServices.ModuleInitializer]
-        internal static void Register()
-        {
-            Engine.AnimatorStep += deltaTime =>
-            {
-                foreach (VideoPlayer v in new List<VideoPlayer>(Engine.Live<VideoPlayer>()))
-                {
-                    if (v != null) v.Step(deltaTime);
-                }
-            };
         }
     }
 }
