@@ -191,10 +191,9 @@ public class BaseWeapon : MonoBehaviour
 
     public virtual void OnEquip()
     {
-        audio.PlayOneShot(equipSFX);
-
         // Activated before the animator is used, since Play has no effect on an inactive Animator.
         gameObject.SetActive(true);
+        audio.PlayOneShot(equipSFX);
 
         currentState = WeaponState.Idle;
         

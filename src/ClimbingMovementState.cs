@@ -9,6 +9,7 @@ public class ClimbingMovementState : PlayerMovementState
     {
         base.Enter();
         currentSpeed = owner.walkSpeed;
+        owner.velocity = Vector3.zero;
     }
 
     public override void UpdateStateFixed()

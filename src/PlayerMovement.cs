@@ -246,9 +246,7 @@ public class PlayerMovement : StateMachine
     {
         _charCont.height = targetHeight;
         _charCont.center = (Vector3.down * (2 - _charCont.height) / 2);
-        // The camera gets the same offset as the center here, not the center + 0.375 × height
-        // offset that LerpToHeight uses.
-        playerCamera.transform.localPosition = (Vector3.down * (2 - _charCont.height) / 2);
+        playerCamera.transform.localPosition = new Vector3(0, _charCont.center.y + 0.375f * _charCont.height, 0);
     }
 
     public void AddElevatorDelta(Vector3 delta)
@@ -269,6 +267,7 @@ public class PlayerMovement : StateMachine
             int damageToTake = (Mathf.FloorToInt(prevFrameMoveVector.y * -1));
             pc.stats.TakeDamage(new Damage(null, damageToTake));
             Debug.Log("Landed from a fall!");
+            fallDamageTracker = 0;
         }
         else if (velocity.y < 0) 
         {

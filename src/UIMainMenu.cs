@@ -73,7 +73,8 @@ public class UIMainMenu : MonoBehaviour
         GameController.Instance.music.StopMusic();
         menuCamera.enabled = false;
         menuCanvas.enabled = false;
-        StartCoroutine(StartNewGame());
+        video.loopPointReached += IntroEndReached;
+        video.Play();
     }
 
     void IntroEndReached(VideoPlayer video)

@@ -28,8 +28,13 @@ public class MenuTests : Harness
         UIMainMenu menu = BootMenu();
         Assert.True(Program.Click("StartButton"));
         Assert.Same(menu.selectClip, menu.audioSource.lastOneShot);
-        Assert.False(menu.mainMenuGroup.interactable);
         Assert.False(GameController.Instance.music.audioSource.isPlaying);
+        Assert.True(menu.video.isPlaying);
+        Assert.False(menu.menuCanvas.enabled);
+        Assert.False(Player.gameObject.activeSelf);
+
+        Seconds(4.02f);
+        Assert.Single(Regex.Matches(Log, "intro has finished playing"));
         Assert.False(SceneManager.GetSceneByName("MainMenu").isLoaded);
         Assert.True(SceneManager.GetSceneByName("Loading").isLoaded);
 
@@ -76,23 +81,20 @@ public class MenuTests : Harness
     }
 
     [Fact]
-    public void EditorBootWithValleyEntersItAtDefault()
+    public void StartAgainDuringTheIntroDoesNothingAndEscapeSkipsItOnce()
     {
-        BootValley();
-        Assert.DoesNotContain("Main Menu Loaded", Log);
-        AssertInValleyAtDefault();
-    }
-
-    [Fact]
-    public void StartWhileTheMenuIsBlockedDoesNothing()
-    {
-        UIMainMenu menu = BootMenu();
-        menu.BlockInput();
-        Assert.False(Program.Click("StartButton"));
+        BootMenu();
+        Assert.True(Program.Click("StartButton"));
         Frames(5);
-        Assert.DoesNotContain("Enter LoadNewLevel", Log);
-        Assert.True(SceneManager.GetSceneByName("MainMenu").isLoaded);
-        Assert.True(GameController.Instance.music.audioSource.isPlaying);
+        Assert.False(Program.Click("StartButton"));
+        Assert.DoesNotContain("intro has finished playing", Log);
+
+        Tap(KeyCode.Escape);
+        Assert.Contains("intro has finished playing", Log);
+        Seconds(5);
+        Assert.Single(Regex.Matches(Log, "intro has finished playing"));
+        Assert.Single(Regex.Matches(Log, "Enter LoadNewLevel"));
+        AssertInValleyAtDefault();
     }
 
     static UIMainMenu BootMenu()

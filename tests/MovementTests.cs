@@ -51,6 +51,13 @@ public class MovementTests : Harness
         Assert.Equal("IdleMovementState", Move.CurrentState.GetType().Name);
         Assert.Equal(Move.standingHeight, Body.height);
         Assert.Equal(0.75f, Camera.main.transform.localPosition.y, 3);
+
+        Hold(KeyCode.LeftControl);
+        Frames(20);
+        Tap(KeyCode.Space); // a crouch jump stands the player up at once
+        Seconds(1);
+        Assert.Equal("IdleMovementState", Move.CurrentState.GetType().Name);
+        Assert.Equal(0.75f, Camera.main.transform.localPosition.y, 3);
     }
 
     [Fact]
@@ -172,19 +179,50 @@ public class MovementTests : Harness
         Hold(KeyCode.W);
         Frames(30);
         Release(KeyCode.W);
+        Assert.Equal(1, LossesOver(300));
+        Assert.Equal(1f, Player.transform.position.y, 1);
+        Assert.True(Player.stats.CurrentHealth < Player.stats.MaxHealth);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "Landed from a fall!"));
+
+        Place(ValleyScene.LadderSpot + new Vector3(1.8f, 95f, 0f), 90f); // on the ladder, high up
+        Assert.IsType<ClimbingMovementState>(Move.CurrentState);
+        Hold(KeyCode.D); // strafes off it
+        Assert.Equal(1, LossesOver(300));
+    }
+
+    [Fact]
+    public void LeavingTheLadderLowDoesNoHarmWhicheverStepItIsEnteredOn()
+    {
+        for (int step = 0; step < 2; step++)
+        {
+            BootValley();
+            Place(ValleyScene.LadderSpot, 90f);
+            Frames(step);
+            Input.AddMouseDelta(0, 200);
+            Hold(KeyCode.W);
+            Seconds(2.5f);
+            Assert.IsType<ClimbingMovementState>(Move.CurrentState);
+            Release(KeyCode.W);
+            Hold(KeyCode.D);
+            Assert.Equal(0, LossesOver(150));
+            Assert.Equal(1f, Player.transform.position.y, 1);
+            Release(KeyCode.D);
+        }
+    }
+
+    /// <summary>How many frames of the next n take health or shields.</summary>
+    static int LossesOver(int n)
+    {
         int losses = 0;
         float before = Player.stats.CurrentHealth + Player.stats.CurrentShields;
-        for (int i = 0; i < 300; i++)
+        for (int i = 0; i < n; i++)
         {
             Frames(1);
             float now = Player.stats.CurrentHealth + Player.stats.CurrentShields;
             if (now < before) losses++;
             before = now;
         }
-        Assert.Equal(1f, Player.transform.position.y, 1);
-        Assert.Equal(1, losses);
-        Assert.True(Player.stats.CurrentHealth < Player.stats.MaxHealth);
-        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "Landed from a fall!"));
+        return losses;
     }
 
     [Fact]

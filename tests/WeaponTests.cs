@@ -38,6 +38,8 @@ public class WeaponTests : Harness
         Assert.Equal(BaseWeapon.WeaponType.Pistol, Gun.type);
         Tap(KeyCode.Q);   // last slot wraps to the first
         Assert.Equal(BaseWeapon.WeaponType.Pickaxe, Gun.type);
+        Assert.Same(Gun.equipSFX, Gun.audio.lastOneShot);
+        Assert.DoesNotContain("Can not play a disabled audio source", Log);
         Tap(KeyCode.Z);   // first slot wraps to the last
         Assert.Equal(BaseWeapon.WeaponType.Pistol, Gun.type);
         Assert.False(Inv.weapons[0].gameObject.activeSelf);

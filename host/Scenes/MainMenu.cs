@@ -37,6 +37,7 @@ namespace Host
 
             GameObject videoObj = B.Obj("Intro Video");
             VideoPlayer video = videoObj.AddComponent<VideoPlayer>();
+            video.length = 4f; // placeholder intro
 
             GameObject menuObj = B.Obj("Main Menu");
             AudioSource audio = menuObj.AddComponent<AudioSource>();
