@@ -92,9 +92,9 @@ public class EnemyTests : Harness
         Place(ValleyScene.MeleeSpot);
         Until(() => Log.Contains("Melee Enemy melee attacking Player"));
         Assert.True(melee.agent.isStopped);
-        weapon.enabled = true;   // the clip's OnAttackStart/OnAttackEnd events leave it off
+        Assert.Equal(25f, Player.stats.CurrentShields);
         Until(() => Log.Contains("hit Player for 15"));
-        Assert.False(weapon.enabled);
+        Assert.True(melee.anim.GetCurrentAnimatorStateInfo(0).IsName("attack"));   // the clip's CheckHitbox event
         Assert.Equal(10f, Player.stats.CurrentShields);
         Until(() => Log.Contains("Melee Enemyending melee attack"));
         Assert.False(melee.agent.isStopped);
@@ -129,26 +129,5 @@ public class EnemyTests : Harness
         Place(drop.transform.position + new Vector3(0f, 1.05f, -3f));
         Hold(KeyCode.W);
         Until(() => !drop, 100);
-    }
-
-    [Fact]
-    public void AltarPutsEnemiesBackAliveWithTheirTreeRunning()
-    {
-        BootValley();
-        Enemy ranged = Foe("Ranged Enemy");
-        ranged.TakeDamage(new Damage(Player.gameObject, 30));
-        ranged.transform.position += new Vector3(2f, 0f, -3f);
-        Assert.True(ranged.dead);
-
-        Place(ValleyScene.AltarSpot);
-        Tap(KeyCode.E);
-        Assert.False(ranged.dead);
-        Assert.Equal(30, ranged.health);
-        Assert.Equal(ValleyScene.RangedEnemyPosition, ranged.transform.position);
-        Assert.True(ranged.collider.enabled && !ranged.rigidbody.isKinematic && ranged.agent.enabled);
-        Assert.True(ranged.anim.GetCurrentAnimatorStateInfo(0).IsName("idle"));
-
-        Place(ValleyScene.RangedSpot);
-        NextShot("Ranged Enemy");
     }
 }

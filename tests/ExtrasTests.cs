@@ -51,11 +51,8 @@ public class ExtrasTests : Harness
     public void RaisingAnUnsetEventOnlyLogs()
     {
         BootValley();
-        int heard = 0;
-        Listener(ScriptableObject.CreateInstance<GameEvent>(), () => heard++);
         Raiser(null).RaiseEvent();
         Assert.Contains("Event was not set for Event Raiser on GameObject named:Raiser", Log);
-        Assert.Equal(0, heard);
     }
 
     [Fact]

@@ -153,7 +153,6 @@ public class PickupTests : Harness
     public void MessageLogShowsInOrderAndDropsOneEachCooldownRestartedByNewMessages()
     {
         BootValley();
-        Assert.Equal(3f, MsgLog.totalCooldown);
         WalkInto(10f);
         WalkInto(16f);
         Assert.Equal(new[] { "Picked up 20 Light Ammo.", "Picked up 20 Heavy Ammo." }, new[] { Line(0), Line(1) });

@@ -114,7 +114,7 @@ public class PlayerStatsTests : Harness
     }
 
     [Fact]
-    public void FlaskHealsBelowBaseHealthAndAnAltarRefillsIt()
+    public void FlaskHealsBelowBaseHealthUpToTheMax()
     {
         BootValley();
         PickUp(82f);
@@ -124,11 +124,6 @@ public class PlayerStatsTests : Harness
         Assert.Equal(100, Stats.CurrentHealth);   // 95 + 25, capped at MaxHealth
         Assert.Equal(2, Flask.uses);
         Assert.Equal(2, FlaskPips);
-
-        Place(ValleyScene.AltarSpot);
-        Tap(KeyCode.E);
-        Assert.Equal(3, Flask.uses);
-        Assert.Equal(3, FlaskPips);
     }
 
     [Fact]

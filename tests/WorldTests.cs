@@ -1,3 +1,4 @@
+using System.Linq;
 using Host;
 using UnityEngine;
 using UnityEngine.SceneManagement;
@@ -206,16 +207,29 @@ public class WorldTests : Harness
         Tap(KeyCode.F);
         HealingFlask flask = Player.inventory.GetAbilityFromInventory("Umbral Vessel").ability as HealingFlask;
         int usesLeft = flask.uses;
-        ResettableEnemy enemy = Find<ResettableEnemy>("Ranged Enemy");
+        Enemy enemy = Find<Enemy>("Ranged Enemy");
+        Place(V.RangedSpot);
+        Seconds(0.3f);                                   // the pistol's fireRate since it was equipped
+        for (int i = 0; i < 3; i++) { Tap(KeyCode.Mouse0); Seconds(0.4f); }
+        Assert.True(enemy.dead);
         enemy.transform.position += Vector3.up * 5f;
         Use(V.AltarSpot);
         Assert.True(Logged("You kneel at the altar. Your wounds close and the valley stirs."));
         Assert.Equal("valley_altar", Player.lastAltarID);
         Assert.Equal("Valley", Player.lastAltarScene);
-        Assert.Equal(enemy.position, enemy.transform.position);
+        Assert.False(enemy.dead);
+        Assert.Equal(30, enemy.health);
+        Assert.Equal(V.RangedEnemyPosition, enemy.transform.position);
+        Assert.True(enemy.collider.enabled && !enemy.rigidbody.isKinematic && enemy.agent.enabled);
+        Assert.True(enemy.anim.GetCurrentAnimatorStateInfo(0).IsName("idle"));
         Assert.Equal(Player.stats.MaxHealth, Player.stats.CurrentHealth);
         Assert.True(flask.uses > usesLeft);
+        Assert.Equal(flask.uses, Host.Screen.Describe().Split('\n').Count(l => l.Contains("[Flask Pip]")));
         Assert.True(Find<Altar>("Altar").anim.GetBool("activated"));
+        ClearLog();
+        Place(V.RangedSpot);
+        Seconds(3);
+        Assert.Contains("Ranged Enemy ranged attacking Player", Log);   // its tree runs again
     }
 
     [Fact]
