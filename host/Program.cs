@@ -86,9 +86,8 @@ namespace Host
             {
                 if (button.gameObject.name != name) continue;
                 found = button;
-                if (button.CanBeClicked())
+                if (button.Click())
                 {
-                    button.onClick.Invoke();
                     Engine.Frame();
                     return true;
                 }

@@ -7,6 +7,7 @@ using System.Text;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
+using UnityEngine.Video;
 
 namespace Host
 {
@@ -28,6 +29,10 @@ namespace Host
             foreach (string ui in UILines()) sb.AppendLine("  ui " + ui);
             List<string> sounds = SoundLines();
             sb.AppendLine("sound: " + (sounds.Count == 0 ? "(silence)" : string.Join("; ", sounds)));
+            foreach (VideoPlayer video in Engine.Live<VideoPlayer>())
+            {
+                if (video.isPlaying) sb.AppendLine("video: " + video.gameObject.name + " (playing)");
+            }
             List<string> effects = EffectLines();
             if (effects.Count > 0) sb.AppendLine("effects: " + string.Join("; ", effects));
             return sb.ToString();
@@ -61,6 +66,10 @@ namespace Host
                 BaseWeapon w = pc.inventory.currentWeapon;
                 sb.Append(" | weapon " + w.type + " (" + (w.gameObject.activeSelf ? w.currentState.ToString() : "put away") + ")");
                 sb.Append(" held at " + V(w.transform.localPosition) + " turned " + V(w.transform.localEulerAngles));
+                // The mesh child is what bobs; the root carries sway and recoil.
+                sb.Append(" mesh at " + V(w.mesh.localPosition) + " turned " + V(w.mesh.localEulerAngles));
+                LineRenderer path = w.GetComponentInChildren<LineRenderer>();
+                if (path != null && path.enabled && path.positionCount > 0) sb.Append(" path " + path.positionCount + " points");
                 if (w.ammoType != AmmoType.AmmoTypes.None)
                 {
                     sb.Append(" ammo " + w.currentAmmoInMag + " | " + pc.inventory.ammo[(int)w.ammoType].currentAmmo + " " + w.ammoType);
@@ -134,15 +143,15 @@ namespace Host
             return lines;
         }
 
-        /// <summary>Particle effects in the world (impacts, explosions), by object name and count.</summary>
+        /// <summary>Particle effects (impacts, explosions) and live shells and casings in the world, by object name and count.</summary>
         static List<string> EffectLines()
         {
             SortedDictionary<string, int> counts = new SortedDictionary<string, int>();
-            foreach (ParticleSystem ps in Engine.Live<ParticleSystem>())
+            foreach (Component c in Engine.Live<Component>())
             {
-                if (!ps.gameObject.activeInHierarchy || ps.transform.parent != null) continue;
-                counts.TryGetValue(ps.gameObject.name, out int n);
-                counts[ps.gameObject.name] = n + 1;
+                if (!(c is ParticleSystem || c is Shell) || !c.gameObject.activeInHierarchy || c.transform.parent != null) continue;
+                counts.TryGetValue(c.gameObject.name, out int n);
+                counts[c.gameObject.name] = n + 1;
             }
             List<string> lines = new List<string>();
             foreach (KeyValuePair<string, int> kv in counts) lines.Add(kv.Key + " x" + kv.Value);

@@ -21,9 +21,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => m_GameObject.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => m_GameObject.GetComponentsInChildren<T>();
         public T GetComponentInParent<T>() => m_GameObject.GetComponentInParent<T>();
-
-        public void SendMessage(string methodName) => m_GameObject.SendMessage(methodName);
-        public void SendMessage(string methodName, object value) => m_GameObject.SendMessage(methodName, value);
     }
 
     public class Behaviour : Component

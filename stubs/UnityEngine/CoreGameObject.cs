@@ -35,7 +35,6 @@ namespace UnityEngine
         }
 
         public Transform transform => m_Transform;
-        public GameObject gameObject => this;
 
         public string tag { get => m_Tag; set => m_Tag = value; }
         public bool CompareTag(string tag) => m_Tag == tag;
@@ -134,15 +133,6 @@ namespace UnityEngine
                     if (includeInactive || c.gameObject.m_ActiveSelf) stack.Push(c);
                 }
             }
-        }
-
-        public void SendMessage(string methodName) => SendMessage(methodName, null);
-
-        // Every MonoBehaviour of the object that has the method; an error when none has it.
-        public void SendMessage(string methodName, object value)
-        {
-            if (!(value == null ? Engine.Send(this, methodName) : Engine.Send(this, methodName, value)))
-                Debug.LogError("SendMessage " + methodName + " has no receiver!");
         }
     }
 }

@@ -50,9 +50,6 @@ namespace UnityEngine
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object
             => (T)EngineClone.Instantiate(original, false, null, true, position, rotation);
 
-        public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation, Transform parent) where T : Object
-            => (T)EngineClone.Instantiate(original, true, parent, true, position, rotation);
-
         // Active objects of loaded scenes only; never prefabs.
         public static T FindObjectOfType<T>() where T : Object
         {

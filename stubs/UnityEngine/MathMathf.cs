@@ -11,8 +11,6 @@ namespace UnityEngine
         public const float Rad2Deg = 180f / PI;
         public static readonly float Epsilon = float.Epsilon;
 
-        public static float Abs(float f) => Math.Abs(f);
-
         public static float Clamp(float value, float min, float max) => value < min ? min : value > max ? max : value;
         public static int Clamp(int value, int min, int max) => value < min ? min : value > max ? max : value;
         public static float Clamp01(float value) => value < 0f ? 0f : value > 1f ? 1f : value;

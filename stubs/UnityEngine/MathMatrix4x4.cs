@@ -6,7 +6,7 @@ namespace UnityEngine
         public float m00, m01, m02, m03;
         public float m10, m11, m12, m13;
         public float m20, m21, m22, m23;
-        public float m30, m31, m32, m33;
+        public float m33;
 
         public static Matrix4x4 identity => new Matrix4x4 { m00 = 1f, m11 = 1f, m22 = 1f, m33 = 1f };
 

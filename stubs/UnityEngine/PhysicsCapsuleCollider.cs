@@ -8,10 +8,8 @@ namespace UnityEngine
         [SerializeField] private float m_Height = 2f;
         [SerializeField] private int m_Direction = 1;
 
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
         public float radius { get { return m_Radius; } set { m_Radius = value; } }
         public float height { get { return m_Height; } set { m_Height = value; } }
-        public int direction { get { return m_Direction; } set { m_Direction = value; } }
 
         internal override Vector3 LocalCenter => m_Center;
         internal override Vector3 LocalExtents(Vector3 s) => CapsuleExtents(m_Radius, m_Height, m_Direction, s);

@@ -8,7 +8,6 @@ namespace UnityEngine
         [SerializeField] private Vector3 m_Center = Vector3.zero;
         [SerializeField] private float m_Radius = 0.5f;
 
-        public Vector3 center { get { return m_Center; } set { m_Center = value; } }
         public float radius { get { return m_Radius; } set { m_Radius = value; } }
 
         internal override Vector3 LocalCenter => m_Center;

@@ -1,6 +1,5 @@
-// Stand-in for UnityEngine.Events: UnityAction delegates, the listeners of UnityEvents.
+// Stand-in for UnityEngine.Events: UnityAction, the listener of a UnityEvent.
 namespace UnityEngine.Events
 {
     public delegate void UnityAction();
-    public delegate void UnityAction<T0>(T0 arg0);
 }

@@ -1,4 +1,4 @@
-// Stand-in for UnityEngine.Events: UnityEvent and UnityEvent<T0>, lists of listeners invoked in order.
+// Stand-in for UnityEngine.Events: UnityEvent, a list of listeners invoked in order, and UnityEvent<T0>.
 using System;
 using System.Collections.Generic;
 
@@ -22,19 +22,9 @@ namespace UnityEngine.Events
         }
     }
 
+    // Only a base class for src's typed responses; nothing adds listeners to one or invokes it.
     [Serializable]
     public class UnityEvent<T0>
     {
-        [SerializeField] private List<UnityAction<T0>> m_Listeners = new List<UnityAction<T0>>();
-
-        public void AddListener(UnityAction<T0> call) => m_Listeners.Add(call);
-
-        public void Invoke(T0 arg0)
-        {
-            foreach (UnityAction<T0> call in m_Listeners.ToArray())
-            {
-                call(arg0);
-            }
-        }
     }
 }

@@ -36,8 +36,6 @@ namespace UnityEngine.SceneManagement
 
         public static void LoadScene(string sceneName, LoadSceneMode mode) => EngineScenes.RequestLoad(sceneName, mode);
 
-        public static AsyncOperation LoadSceneAsync(string sceneName) => LoadSceneAsync(sceneName, LoadSceneMode.Single);
-
         public static AsyncOperation LoadSceneAsync(string sceneName, LoadSceneMode mode) => EngineScenes.RequestLoad(sceneName, mode);
 
         public static AsyncOperation UnloadSceneAsync(Scene scene) => EngineScenes.RequestUnload(scene.m_Data);
