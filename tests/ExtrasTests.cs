@@ -123,9 +123,9 @@ public class ExtrasTests : Harness
         float u = field.GetTextureOffset("_MainTex").x;
 
         ObjectMaterialToggle door = Named("Locked Door").GetComponent<ObjectMaterialToggle>();
-        Assert.Same(door.mat2, door.myRenderer.material);
+        Assert.Equal("Door Locked (Instance)", door.myRenderer.material.name);
         door.ToggleMaterial();
-        Assert.Same(door.mat1, door.myRenderer.material);
+        Assert.Equal("Door (Instance)", door.myRenderer.material.name);
 
         Transform lookout = Named("Lookout").transform;
         Input.AddMouseDelta(20f, 0f);
@@ -146,6 +146,10 @@ public class ExtrasTests : Harness
         Assert.Equal("CasingPool", casing.transform.parent.name);
         Assert.True(field.GetTextureOffset("_MainTex").x > u + 1f);
         Assert.True(trail.color.a < 0.5f);
+        // The next orb's trail starts at full colour: each orb fades its own copy.
+        peggle = Object.Instantiate(Prefabs.Get("PeggleProjectile"), new Vector3(0f, 5f, 0f), Quaternion.Euler(-90f, 0f, 0f));
+        Frames(1);
+        Assert.True(peggle.GetComponentInChildren<TrailRenderer>().material.color.a > 0.9f);
     }
 
     static GameObject Named(string name) => Engine.Live<Transform>().First(t => t.gameObject.name == name).gameObject;

@@ -159,17 +159,17 @@ public class PlayerStatsTests : Harness
         OffhandShield shield = Engine.Live<OffhandShield>().Single();
         Place(ValleyScene.RangedSpot);
         Until(() => Log.Contains("Ranged Enemy ranged attacking"));
-        Tap(KeyCode.Mouse1);
-        Assert.True(shield.shieldActive && shield.shieldCollider.enabled);
-        Assert.Equal(75f, Stats.CurrentEnergy);
-        Assert.Contains("Energy Counter: \"75\"", Screen);
-
         BulletProjectile bullet = null;
         Until(() => (bullet = Engine.Live<BulletProjectile>().FirstOrDefault()) != null, 20);
         Parryable parry = bullet.GetComponent<Parryable>();
         Until(() => parry.inPerfectWindow, 50);
-        Assert.Same(parry.highlightMaterial, parry.r.materials[0]);
-        Until(() => Log.Contains("Perfect Parry!"), 50);
+        Assert.Equal("ParryHighlight (Instance)", parry.r.material.name);
+        // Raised while the bullet is highlighted: a perfect parry.
+        Tap(KeyCode.Mouse1);
+        Assert.True(shield.shieldActive && shield.shieldCollider.enabled);
+        Assert.Equal(75f, Stats.CurrentEnergy);
+        Assert.Contains("Energy Counter: \"75\"", Screen);
+        Assert.Contains("Perfect Parry!", Log);
         Assert.True(bullet.GetComponent<Rigidbody>().velocity.z > 19f);   // back at the shooter
         Assert.Equal(25f, Stats.CurrentShields);
 
@@ -178,9 +178,8 @@ public class PlayerStatsTests : Harness
         Assert.InRange(Stats.CurrentEnergy, 84f, 86f);   // 10 a second while down
         Assert.Contains("Energy Counter: \"8", Screen);
 
-        // Met farther out than the perfect window, a bullet is only reflected off the shield.
+        // Raised before the shot, the shield meets it at its far edge and only reflects it.
         ClearLog();
-        Place(ValleyScene.RangedSpot + new Vector3(0, 0, 0.2f));
         Until(() => Log.Contains("Ranged Enemy ranged attacking"));
         Tap(KeyCode.Mouse1);
         Until(() => (bullet = Engine.Live<BulletProjectile>().FirstOrDefault()) != null, 20);

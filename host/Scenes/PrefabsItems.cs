@@ -30,14 +30,17 @@ namespace Host
             Register(uv);
 
             // Offhand shield: raised by UseOffhandItem; its trigger, tagged Shield, turns enemy
-            // projectiles back and blocks splash damage. It sits in front of its container.
+            // projectiles back and blocks splash damage. It sits in front of its container (1.5 m
+            // ahead of the player); the trigger is as deep as its reach, 0.6 to 3 m ahead, so a
+            // shot already inside when it is raised is met on the next step.
             GameObject sh = B.Obj("Offhand Shield");
             sh.tag = "Shield";
             sh.layer = ShieldLayer;
             sh.transform.localPosition = new Vector3(0f, 0f, 1f);
             BoxCollider shCol = sh.AddComponent<BoxCollider>();
             shCol.isTrigger = true;
-            shCol.size = new Vector3(1.5f, 2f, 0.3f);
+            shCol.center = new Vector3(0f, 0f, 0.3f);
+            shCol.size = new Vector3(1.5f, 2f, 2.4f);
             OffhandShield shield = sh.AddComponent<OffhandShield>();
             shield.shieldActivationDuration = 1f;
             shield.energyDeductionPerUse = 25;

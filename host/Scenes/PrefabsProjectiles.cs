@@ -102,10 +102,11 @@ namespace Host
             Renderer(go, material);
             Parryable parry = go.AddComponent<Parryable>();
             parry.highlightMaterial = Mat("ParryHighlight");
-            // The perfect window is the near part of the raised shield's reach: a shot that meets
-            // the shield farther out is only reflected.
-            parry.minParryDistance = 1.5f;
-            parry.maxParryDistance = 1.75f;
+            // The perfect window (1 to 2.5 m) is the near part of the raised shield's reach (0.6 to
+            // 3 m) and wider than three steps of a bullet: a shield raised as the shot lights up
+            // meets it inside the window; one raised early meets it at the far edge and reflects it.
+            parry.minParryDistance = 1f;
+            parry.maxParryDistance = 2.5f;
             return go;
         }
     }

@@ -100,9 +100,10 @@ namespace Host
             GameObject go = B.Obj(name, center);
             BoxCollider col = go.AddComponent<BoxCollider>();
             col.size = new Vector3(3f, 3f, 0.3f);
-            MeshRenderer r = Renderer(go, "Door");
+            Material doorMat = Mat("Door");
+            go.AddComponent<MeshRenderer>().material = doorMat;
             ObjectMaterialToggle toggle = go.AddComponent<ObjectMaterialToggle>();
-            toggle.mat1 = r.material;
+            toggle.mat1 = doorMat;
             toggle.mat2 = Mat("Door Locked");
             AudioSource audio = Audio(go);
             SlidingDoor door = go.AddComponent<SlidingDoor>();

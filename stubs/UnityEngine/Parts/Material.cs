@@ -14,6 +14,14 @@ namespace UnityEngine
             this.name = name;
         }
 
+        /// <summary>Engine side: a renderer's own copy of source, as Unity names it.</summary>
+        internal Material(Material source) : this(source.name + " (Instance)")
+        {
+            color = source.color;
+            floats = new Dictionary<string, float>(source.floats);
+            offsets = new Dictionary<string, Vector2>(source.offsets);
+        }
+
         // A colour never set reads as white, the usual shader default.
         public Color color { get; set; } = Color.white;
 

@@ -1,4 +1,5 @@
-// Stand-in for UnityEngine: Renderer and its kinds (MeshRenderer, LineRenderer, TrailRenderer); state only.
+// Stand-in for UnityEngine: Renderer and its kinds (MeshRenderer, LineRenderer, TrailRenderer); state only,
+// but reading material(s) gives this renderer its own copies, as the engine does.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -7,6 +8,8 @@ namespace UnityEngine
     {
         [SerializeField] private bool m_Enabled = true;
         [SerializeField] private Material[] m_Materials = new Material[0];
+        // The copies this renderer made ("<name> (Instance)"); a clone does not own them.
+        [System.NonSerialized] private readonly List<Material> m_Instances = new List<Material>();
 
         public bool enabled
         {
@@ -14,10 +17,23 @@ namespace UnityEngine
             set => m_Enabled = value;
         }
 
-        // No per-renderer material copies are made: material is the assigned material itself.
+        // Slot i's material, first replaced by this renderer's own copy unless it is one already.
+        Material Own(int i)
+        {
+            Material m = m_Materials[i];
+            if (m != null && !m_Instances.Contains(m))
+            {
+                m = new Material(m);
+                m_Instances.Add(m);
+                m_Materials[i] = m;
+            }
+            return m;
+        }
+
+        /// <summary>Like Unity, the first read after a material is assigned makes this renderer's own copy; later reads return it.</summary>
         public Material material
         {
-            get => m_Materials.Length > 0 ? m_Materials[0] : null;
+            get => m_Materials.Length > 0 ? Own(0) : null;
             set
             {
                 if (m_Materials.Length == 0) m_Materials = new Material[1];
@@ -25,10 +41,14 @@ namespace UnityEngine
             }
         }
 
-        /// <summary>Like Unity, reading gives a copy of the array and assigning copies the given one.</summary>
+        /// <summary>Like Unity, reading gives a copy of the array of this renderer's own materials and assigning copies the given one.</summary>
         public Material[] materials
         {
-            get => (Material[])m_Materials.Clone();
+            get
+            {
+                for (int i = 0; i < m_Materials.Length; i++) Own(i);
+                return (Material[])m_Materials.Clone();
+            }
             set => m_Materials = (Material[])value.Clone();
         }
     }
