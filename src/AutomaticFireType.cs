@@ -49,7 +49,9 @@ public class AutomaticFireType : BaseFireType
             }
             else
             {
-                // An empty mag plays a dry fire and tries a reload in one go.
+                // An empty mag plays a dry fire and tries a reload in one go, once per fireRate.
+                fireTimer = 0f;
+
                 owner.audio.PlayOneShot(owner.dryFireSFX);
 
                 owner.reload.AttemptReload();

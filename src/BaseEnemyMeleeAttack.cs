@@ -21,9 +21,6 @@ public class BaseEnemyMeleeAttack : MonoBehaviour
     private void OnAttackStart()
     {
        hitbox.enabled = true;
-
-        //Call OnAttackEnd in case no animation listener is available
-        OnAttackEnd();
     }
 
     private void OnAttackEnd()

@@ -44,8 +44,8 @@ public class BaseMeleeAttack : MonoBehaviour
     //Checks if player is within melee hit box during an attack
     public void CheckHitbox()
     {
-        // The offset is added in world space, while the box itself is rotated with this transform.
-        hitBoxCenter = this.transform.position + hitBoxOffset;
+        // The offset turns with this transform, as the box itself does.
+        hitBoxCenter = this.transform.position + this.transform.rotation * hitBoxOffset;
 
         Collider[] hitColliders = Physics.OverlapBox(hitBoxCenter, hitBoxHalfSize, transform.rotation, hitLayerMask);
 
@@ -53,13 +53,14 @@ public class BaseMeleeAttack : MonoBehaviour
         {
             Debug.Log("Enemy hit: " + hitColliders[i].name);
 
-            // Damage goes through the cached player, not the hit collider, so it lands once per
-            // Player-tagged collider found.
+            // Damage goes through the cached player, not the hit collider, so it lands once for the
+            // first Player-tagged collider found.
             if (hitColliders[i].transform.CompareTag("Player"))
             {
                 Damage damage = new Damage(this.gameObject, this.damage);
                 player.stats.TakeDamage(damage);
                 Debug.Log(this.transform.parent + " hit Player for " + this.damage);
+                break;
             }
         }
 

@@ -36,9 +36,9 @@ public class ClimbingMovementState : PlayerMovementState
         Vector3 camLook = playerCamera.transform.forward;
         Vector3 playerFacing = transform.forward;
 
-        // The sign of the cross product between camera look and body facing decides whether
-        // pushing forward climbs up or down.
-        if (Vector3.Cross(camLook, playerFacing).z < 0)
+        // The sign of the cross product between camera look and body facing, along the body's right,
+        // decides whether pushing forward climbs up (looking up) or down.
+        if (Vector3.Dot(Vector3.Cross(camLook, playerFacing), transform.right) > 0)
         {
             forwardBackwardMod = 1;
         }

@@ -59,12 +59,12 @@ public class CrouchingMovementState : PlayerMovementState
     public override void UpdateState()
     {
         base.UpdateState();
+        HandleInput();
         UpdateCrouchLerp();
     }
     public override void UpdateStateFixed()
     {
         base.UpdateStateFixed();
-        HandleInput();
         Move();
     }
 

@@ -125,6 +125,7 @@ public class Elevator : Interactable
     /// </summary>
     void ActivateElevator()
     {
+        returnTimer = 0f;
         audioSource.Play();
         switch (state)
         {

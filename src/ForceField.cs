@@ -57,6 +57,7 @@ public class ForceField : Interactable
 
     void ToggleForceField()
     {
+        returnTimer = 0f;
         active = !active;
         // The collider and renderer are flipped, not set from active. Their enabled state in the
         // scene must therefore match initialState, or they stay opposite to it.

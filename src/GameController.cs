@@ -121,14 +121,14 @@ public class GameController : MonoBehaviour
         state.ChangeState<LoadingGameState>();
 
         //unload all scenes other than the bootstrap and the new one, if there are any
-        for (int i = 0; i < SceneManager.sceneCount; i++)
+        for (int i = SceneManager.sceneCount - 1; i >= 0; i--)
         {
             string name = SceneManager.GetSceneAt(i).name;
 
             if (name != "Bootstrap" && name != sceneName)
             {
                 reset.ClearResettableObjects();
-                AsyncOperation unloading = SceneManager.UnloadSceneAsync(SceneManager.GetActiveScene());
+                AsyncOperation unloading = SceneManager.UnloadSceneAsync(SceneManager.GetSceneAt(i));
                 yield return unloading;
                 if (unloading.isDone)
                 {

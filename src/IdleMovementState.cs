@@ -11,11 +11,11 @@ public class IdleMovementState : PlayerMovementState
     public override void UpdateState()
     {
         base.UpdateState();
+        HandleInput();
     }
     public override void UpdateStateFixed()
     {
         base.UpdateStateFixed();
-        HandleInput();
         Move();
     }
 

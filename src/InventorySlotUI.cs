@@ -2,8 +2,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Each Setup call adds another click listener, and earlier ones stay attached when a pooled slot
-/// is reused.
+/// Each Setup call replaces the click listener, so a reused pooled slot selects once per click.
 /// </summary>
 public class InventorySlotUI : MonoBehaviour
 {
@@ -18,6 +17,7 @@ public class InventorySlotUI : MonoBehaviour
         this.icon.sprite = item.icon;
         this.scrollList = scrollList;
 
+        button.onClick.RemoveListener(OnEntrySelected);
         button.onClick.AddListener(OnEntrySelected);
     }
 

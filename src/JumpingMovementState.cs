@@ -42,6 +42,12 @@ public class JumpingMovementState : PlayerMovementState
         Debug.Log("landed at " + transform.position);
     }
 
+    public override void UpdateState()
+    {
+        base.UpdateState();
+        HandleInput();
+    }
+
     public override void UpdateStateFixed()
     {
         base.UpdateStateFixed();
@@ -49,7 +55,6 @@ public class JumpingMovementState : PlayerMovementState
 
         doubleJumpTimer += Time.fixedDeltaTime;
 
-        HandleInput();
         Move();
 
         // The ground check is skipped while rising. Otherwise the feet ray would still hit the

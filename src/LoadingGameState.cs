@@ -28,7 +28,7 @@ public class LoadingGameState : GameState
     public override void Exit()
     {
         base.Exit();
-        PlayerInput.SetMapEnablerRuleSetByTag(owner.pc, "gameplay", false);
+        PlayerInput.SetMapEnablerRuleSetByTag(owner.pc, "gameplay", true);
         SceneManager.UnloadSceneAsync("Loading");
 
         Camera.main.clearFlags = cachedFlags;

@@ -22,7 +22,7 @@ public class MeleeAttack : Action
     /// </summary>
     public override TaskStatus OnUpdate()
     {
-        if (target == null)
+        if (target == null || target.Value == null)
         {
             return TaskStatus.Failure;
         }

@@ -16,7 +16,7 @@ public class ObjectMaterialToggle : MonoBehaviour
     public void ToggleMaterial()
     {
         // Any material other than mat1 switches the renderer back to mat1.
-        if(myRenderer.material == mat1)
+        if(myRenderer.sharedMaterial == mat1)
         {
             SetToAlternateMaterial();
         }

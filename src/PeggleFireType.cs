@@ -44,6 +44,10 @@ public class PeggleFireType : BaseFireType
             owner.anim.SetBool("holding", true);
             owner.currentState = BaseWeapon.WeaponState.Holding;        
         }     
+        else
+        {
+            return;
+        }
         
         // Two steps: the charge-up clip plays once, then once it ends the holding clip loops.
         if(!startedCharge && !currentlyCharging)
@@ -72,8 +76,18 @@ public class PeggleFireType : BaseFireType
     {
         base.AttemptReleaseFire();
 
-        // If released before fireRate has passed, no shot is fired and the charge stays set.
+        // If released before fireRate has passed, no shot is fired and the charge is dropped.
         if (owner.currentState == BaseWeapon.WeaponState.Holding
+            && fireTimer < owner.fireRate)
+        {
+            owner.audio.Stop();
+            owner.audio.loop = false;
+            startedCharge = false;
+            currentlyCharging = false;
+            holdingParticles.Stop();
+            owner.anim.SetBool("holding", false);
+        }
+        else if (owner.currentState == BaseWeapon.WeaponState.Holding
             && fireTimer >= owner.fireRate)
         {
             owner.currentState = BaseWeapon.WeaponState.Firing;

@@ -96,9 +96,8 @@ public class PeggleProjectile : Projectile
 
     public void OnDrawGizmos()
     {
-        // Random.Range with int arguments gives 0 to 254, but Color takes 0 to 1, so almost every
-        // channel ends up at full.
-        Color c = new Color(Random.Range(0, 255), Random.Range(0, 255), Random.Range(0, 255));
+        // Color takes 0 to 1 for each channel.
+        Color c = new Color(Random.Range(0f, 1f), Random.Range(0f, 1f), Random.Range(0f, 1f));
 
         Debug.DrawRay(ray.origin, ray.direction * speed * Time.deltaTime, c, 2f);
     }

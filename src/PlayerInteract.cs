@@ -30,7 +30,8 @@ public class PlayerInteract : MonoBehaviour
         // changes.
         prevHitObject = currentHitObject;
         // The range is data.interactRange, so data must be assigned.
-        if (Physics.Raycast(Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0)), out RaycastHit hit, interactRange))
+        if (Physics.Raycast(Camera.main.ViewportPointToRay(new Vector3(0.5f, 0.5f, 0)), out RaycastHit hit, interactRange)
+            && (hit.transform.GetComponent<ReadableSign>() != null || hit.transform.GetComponent<Interactable>() != null))
         {
             ProcessHitObject(hit);       
             if (player.GetButtonDown("Interact")) //interact
@@ -40,7 +41,7 @@ public class PlayerInteract : MonoBehaviour
         }
         else
         {
-            currentHitObject = null; //Necessary for the text to disappear when not facing a ReadableSign
+            currentHitObject = null; //Necessary for the text to disappear when not facing a ReadableSign or an Interactable
             GameController.Instance.ui.DisableSignUI();
             GameController.Instance.ui.DisableInteractUI();
         }

@@ -65,35 +65,35 @@ public class PlayerInventory : MonoBehaviour
     }
     private void HandleInput()
     {
-        // GetKey and GetButton are true on every held frame, so a held key repeats its action each
-        // frame. The first held key in this order wins.
+        // GetKeyDown and GetButtonDown are true only on the press frame, so a held key acts once.
+        // The first pressed key in this order wins.
         if (currentWeapon.currentState != BaseWeapon.WeaponState.Reloading)
         {
-            if (Input.GetKey(KeyCode.Alpha1))
+            if (Input.GetKeyDown(KeyCode.Alpha1))
             {
                 EquipWeapon(BaseWeapon.WeaponType.Pickaxe);
             }
-            else if (Input.GetKey(KeyCode.Alpha2))
+            else if (Input.GetKeyDown(KeyCode.Alpha2))
             {
                 EquipWeapon(BaseWeapon.WeaponType.Pistol);
             }
-            else if (Input.GetKey(KeyCode.Alpha3))
+            else if (Input.GetKeyDown(KeyCode.Alpha3))
             {
                 EquipWeapon(BaseWeapon.WeaponType.Rifle);
             }
-            else if (Input.GetKey(KeyCode.Alpha4))
+            else if (Input.GetKeyDown(KeyCode.Alpha4))
             {
                 EquipWeapon(BaseWeapon.WeaponType.Shotgun);
             }
-            else if (Input.GetKey(KeyCode.Alpha5))
+            else if (Input.GetKeyDown(KeyCode.Alpha5))
             {
                 EquipWeapon(BaseWeapon.WeaponType.PeggleGun);
             }
-            else if (pc.rewiredPlayer.GetButton("Next Weapon"))
+            else if (pc.rewiredPlayer.GetButtonDown("Next Weapon"))
             {
                 EquipNextWeapon();
             }
-            else if (pc.rewiredPlayer.GetButton("Previous Weapon"))
+            else if (pc.rewiredPlayer.GetButtonDown("Previous Weapon"))
             {
                 EquipPreviousWeapon();
             }
@@ -201,9 +201,9 @@ public class PlayerInventory : MonoBehaviour
 
     public void AddAbilityToInventory(GameObject abilityPrefab)
     {
-        for (int i = 0; i < this.transform.childCount; i++) //look through inventory for object
+        for (int i = 0; i < abilities.Count; i++) //look through inventory for object
         {
-            if (this.transform.GetChild(i).gameObject == abilityPrefab) //if it already exists, no reason to add it twice, so just return out of here.
+            if (abilities[i].name == abilityPrefab.name) //if it already exists, no reason to add it twice, so just return out of here.
             {
                 return;
             }
@@ -239,9 +239,9 @@ public class PlayerInventory : MonoBehaviour
 
     public void AddWeaponToInventory(GameObject weaponPrefab)
     {
-        for (int i = 0; i < this.transform.childCount; i++) //look through inventory for object
+        for (int i = 0; i < weapons.Count; i++) //look through inventory for object
         {
-            if (this.transform.GetChild(i).gameObject == weaponPrefab) //if it already exists, no reason to add it twice, so just return out of here.
+            if (weapons[i].name == weaponPrefab.name) //if it already exists, no reason to add it twice, so just return out of here.
             {
                 return;
             }
@@ -261,9 +261,9 @@ public class PlayerInventory : MonoBehaviour
 
     public void AddOffhandToInventory(GameObject offhandPrefab)
     {
-        for (int i = 0; i < this.transform.childCount; i++) //look through inventory for object
+        for (int i = 0; i < offhands.Count; i++) //look through inventory for object
         {
-            if (this.transform.GetChild(i).gameObject == offhandPrefab) //if it already exists, no reason to add it twice, so just return out of here.
+            if (offhands[i].name == offhandPrefab.name) //if it already exists, no reason to add it twice, so just return out of here.
             {
                 return;
             }

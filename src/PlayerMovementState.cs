@@ -47,8 +47,7 @@ public class PlayerMovementState: State
     }
 
     /// <summary>
-    /// Gravity is applied here, and it moves the controller a second time in the same step after
-    /// Move.
+    /// Gravity is applied here, and it moves the controller only vertically after Move.
     /// </summary>
     public override void UpdateStateFixed()
     {
@@ -106,7 +105,7 @@ public class PlayerMovementState: State
         {
             owner.velocity.y = owner.velocity.y + owner.gravity * Time.deltaTime;
         }
-        CharCont.Move(owner.velocity * Time.deltaTime);
+        CharCont.Move(new Vector3(0, owner.velocity.y, 0) * Time.deltaTime);
     }
 
     /// <summary>

@@ -17,6 +17,7 @@ public class PowerOrbTimerUI : MonoBehaviour
             if (currentPowerOrb.timer <= 0f)
             {
                 StopTrackingOrb();
+                return;
             }
 
             powerOrbFillBar.fillAmount = currentPowerOrb.timer / currentPowerOrb.totalChargeTime;

@@ -103,7 +103,7 @@ public class PowerSlot : Interactable
     protected void SwapMaterials()
     {
         // If this also has a visual component besides the Power Orb (ex. its a door or a light) handle this here
-        if (r != null)
+        if (wireRenderer != null)
         {
             wireRenderer.material = powered ? wirePoweredMat : wireUnpoweredMat;
         }

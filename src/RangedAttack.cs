@@ -20,7 +20,7 @@ public class RangedAttack : Action
 
     public override TaskStatus OnUpdate()
     {
-        if (target == null)
+        if (target == null || target.Value == null)
         {
             return TaskStatus.Failure;
         }

@@ -174,7 +174,7 @@ public class SlidingDoor : Interactable
         // 50 steps. Vector3.Lerp clamps it to 1.
         float perc = currentLerpingTime / totalLerpTime;
 
-        transform.localPosition = Vector3.Lerp(startPos, endPos, perc);
+        transform.position = Vector3.Lerp(startPos, endPos, perc);
 
         if (perc >= 1f)
         {

@@ -61,12 +61,12 @@ public class SlidingMovementState : PlayerMovementState
     public override void UpdateState()
     {
         base.UpdateState();
+        HandleInput();
         UpdateSlideLerp();
     }
     public override void UpdateStateFixed()
     {
         base.UpdateStateFixed();
-        HandleInput();
         slideTimer += Time.fixedDeltaTime;
         // Once the slide time runs out the state moves to crouching, which lerps the height back
         // up to crouched.

@@ -13,10 +13,15 @@ public class SprintingMovementState : PlayerMovementState
         currentAcceleration = owner.runAcceleration;
     }
 
+    public override void UpdateState()
+    {
+        base.UpdateState();
+        HandleInput();
+    }
+
     public override void UpdateStateFixed()
     {
         base.UpdateStateFixed();
-        HandleInput();
         Move();
     }
 
@@ -28,7 +33,7 @@ public class SprintingMovementState : PlayerMovementState
             owner.ChangeState<SlidingMovementState>();
             return;
         }
-        if (rewiredPlayer.GetButton("Jump"))
+        if (rewiredPlayer.GetButtonDown("Jump"))
         {
             owner.ChangeState<JumpingMovementState>();
             return;

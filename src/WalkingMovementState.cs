@@ -18,11 +18,11 @@ public class WalkingMovementState : PlayerMovementState
     public override void UpdateState()
     {
         base.UpdateState();
+        HandleInput();
     }
     public override void UpdateStateFixed()
     {
         base.UpdateStateFixed();
-        HandleInput();
 
         Move();
     }

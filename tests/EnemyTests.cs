@@ -95,11 +95,32 @@ public class EnemyTests : Harness
         Assert.Equal(25f, Player.stats.CurrentShields);
         Until(() => Log.Contains("hit Player for 15"));
         Assert.True(melee.anim.GetCurrentAnimatorStateInfo(0).IsName("attack"));   // the clip's CheckHitbox event
+        Assert.True(weapon.enabled);   // between the clip's OnAttackStart and OnAttackEnd
         Assert.Equal(10f, Player.stats.CurrentShields);
         Until(() => Log.Contains("Melee Enemyending melee attack"));
         Assert.False(melee.agent.isStopped);
+        Assert.False(weapon.enabled);
         Assert.DoesNotContain("Exception", Log);
     }
+
+    [Fact]
+    public void AttackTasksFailWhileTheirTargetIsUnset()
+    {
+        BootValley();
+        Task<MeleeAttack>(Foe("Melee Enemy")).target.Value = null;
+        Task<RangedAttack>(Foe("Ranged Enemy")).target.Value = null;
+        Place(ValleyScene.MeleeSpot);
+        Seconds(2);
+        Place(ValleyScene.RangedSpot);
+        Seconds(3);
+        Assert.DoesNotContain("attacking", Log);
+        Assert.DoesNotContain("Exception", Log);
+    }
+
+    static T Task<T>(Enemy enemy) =>
+        ((BehaviorDesigner.Runtime.Tasks.Task[])typeof(BehaviorDesigner.Runtime.BehaviorTree)
+            .GetField("tasks", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .GetValue(enemy.GetComponent<BehaviorDesigner.Runtime.BehaviorTree>())).OfType<T>().Single();
 
     [Fact]
     public void ShotsHurtThenKillAndTheDropFallsAndIsPickedUp()

@@ -23,7 +23,10 @@ public class ExtrasTests : Harness
         Assert.True(Effects("SparkImpact(Clone)") >= 1);
 
         Tap(KeyCode.L);
+        Tap(KeyCode.L);   // a second time adds nothing already owned
         Assert.True(Player.inventory.HasAbility("Double Jump") && Player.inventory.HasAbility("Umbral Vessel"));
+        Assert.Equal(5, Player.inventory.weapons.Count);
+        Assert.Equal(2, Player.inventory.abilities.Count);
         Tap(KeyCode.Alpha5);
         Assert.Equal(BaseWeapon.WeaponType.PeggleGun, Player.inventory.currentWeapon.type);
 
@@ -122,7 +125,9 @@ public class ExtrasTests : Harness
         ObjectMaterialToggle door = Named("Locked Door").GetComponent<ObjectMaterialToggle>();
         Assert.Equal("Door Locked (Instance)", door.myRenderer.material.name);
         door.ToggleMaterial();
-        Assert.Equal("Door (Instance)", door.myRenderer.material.name);
+        Assert.Equal("Door", door.myRenderer.sharedMaterial.name);
+        door.ToggleMaterial();
+        Assert.Equal("Door Locked", door.myRenderer.sharedMaterial.name);
 
         Transform lookout = Named("Lookout").transform;
         Input.AddMouseDelta(20f, 0f);

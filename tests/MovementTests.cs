@@ -18,6 +18,9 @@ public class MovementTests : Harness
         Frames(25);
         Assert.Equal("WalkingMovementState", Move.CurrentState.GetType().Name);
         Assert.Equal(Move.walkSpeed, Flat, 2);
+        float z = Player.transform.position.z;
+        Frames(10);   // the base step and the walking state each Move; gravity moves only vertically
+        Assert.Equal(2f * Move.walkSpeed * 0.2f, Player.transform.position.z - z, 2);
         Hold(KeyCode.LeftShift);
         Frames(25);
         Assert.Equal("SprintingMovementState", Move.CurrentState.GetType().Name);
@@ -160,7 +163,7 @@ public class MovementTests : Harness
         Hold(KeyCode.D); // strafes along the face, out of the trigger
         int n = 0;
         while (Move.CurrentState is ClimbingMovementState && n++ < 100) Frames(1);
-        Assert.Equal("IdleMovementState", Move.CurrentState.GetType().Name);
+        Assert.Equal("WalkingMovementState", Move.CurrentState.GetType().Name);   // idle, then D still held
 
         Release(KeyCode.D);
         Hold(KeyCode.A);
@@ -169,6 +172,15 @@ public class MovementTests : Harness
         Release(KeyCode.A);
         Tap(KeyCode.Space);
         Assert.Equal("JumpingMovementState", Move.CurrentState.GetType().Name);
+
+        // With the back to the ladder (facing -x) and looking up, W climbs too.
+        Seconds(2);
+        Place(ValleyScene.LadderSpot);
+        Place(new Vector3(-44.9f, 1.05f, 40f), 270f);
+        Assert.IsType<ClimbingMovementState>(Move.CurrentState);
+        Hold(KeyCode.W);
+        Frames(25);
+        Assert.True(Player.transform.position.y > 2f);
     }
 
     [Fact]

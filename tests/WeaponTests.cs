@@ -42,6 +42,11 @@ public class WeaponTests : Harness
         Assert.DoesNotContain("Can not play a disabled audio source", Log);
         Tap(KeyCode.Z);   // first slot wraps to the last
         Assert.Equal(BaseWeapon.WeaponType.Pistol, Gun.type);
+        Hold(KeyCode.Q);
+        Frames(4);        // held: one change only
+        Release(KeyCode.Q);
+        Assert.Equal(BaseWeapon.WeaponType.Pickaxe, Gun.type);
+        Tap(KeyCode.Q);
         Assert.False(Inv.weapons[0].gameObject.activeSelf);
         Tap(KeyCode.L);
         Tap(KeyCode.Alpha4);
@@ -149,6 +154,16 @@ public class WeaponTests : Harness
         Assert.Contains("Rocket Enemy took 30 damage.", Log);   // 15 x (1 + 1 bounce)
         Seconds(4);
         Assert.True(shot == null);   // gone after maxBounces or range
+
+        // Let go within fireRate (0.5 s) of a shot: the charge stops with no shot.
+        Tap(KeyCode.Mouse0);
+        Hold(KeyCode.Mouse0);
+        Frames(15);
+        Release(KeyCode.Mouse0);
+        Frames(1);
+        Assert.Equal(8, Gun.currentAmmoInMag);
+        Assert.False(Gun.audio.isPlaying);
+        Assert.False(fire.holdingParticles.isPlaying);
     }
 
     [Fact]
@@ -196,5 +211,16 @@ public class WeaponTests : Harness
         Assert.DoesNotContain("Fired", Log);
         Assert.Equal(BaseWeapon.WeaponState.Idle, Gun.currentState);
         Assert.Equal(0, Gun.currentAmmoInMag);
+
+        // Held on an empty rifle: one dry fire each fireRate (0.1 s), not each frame.
+        Tap(KeyCode.L);
+        Tap(KeyCode.Alpha3);
+        Seconds(1);
+        Gun.currentAmmoInMag = 0;
+        Inv.ammo[1].currentAmmo = 0;
+        Hold(KeyCode.Mouse0);
+        Frames(4);
+        Release(KeyCode.Mouse0);
+        Assert.Equal(1, AudioSource.Audible().Count(s => s.clip == Gun.dryFireSFX));
     }
 }

@@ -40,6 +40,9 @@ public class WorldTests : Harness
         Place(V.ToggleSwitchSpot, 180f);
         Assert.False(UI.interactText.enabled);
         Assert.False(UI.signText.enabled);
+        Place(V.SignSpot);
+        Place(new Vector3(8.5f, 1.05f, 28f));   // the wall beside the locked door, in reach
+        Assert.False(UI.signText.enabled);
     }
 
     [Fact]
@@ -162,11 +165,13 @@ public class WorldTests : Harness
         Assert.True(Player.inventory.HasQuestItem("Power Orb"));
         Assert.False(doorPower.powered);
         Assert.True(UI.powerOrbTimerUI.powerOrbFillBar.enabled);
+        Assert.Equal("Wire Unpowered", Find<MeshRenderer>("Power Wire").sharedMaterial.name);
         Use(V.PoweredDoorSpot);
         Assert.True(Logged("The door is dead. It has no power."));
         Use(V.PowerSlotSpot);
         Assert.True(doorPower.powered);
         Assert.False(UI.powerOrbTimerUI.powerOrbFillBar.enabled);
+        Assert.Equal("Wire Powered", Find<MeshRenderer>("Power Wire").sharedMaterial.name);
         Frames(2);
         Assert.False(Player.inventory.HasQuestItem("Power Orb"));
 
@@ -274,6 +279,15 @@ public class WorldTests : Harness
         Assert.True(SceneManager.GetSceneByName("Valley").isLoaded);
         Assert.False(SceneManager.GetSceneByName("Outskirts").isLoaded);
         Assert.InRange(Player.transform.position.z, 125f, 142f);
+
+        // Opened beside another level, as in the editor: leaving unloads both old levels.
+        Boot("Valley", "DemoEnd");
+        Frames(10);
+        Place(V.TransitionSpot);
+        Walk(KeyCode.W, 20);
+        Frames(20);
+        Assert.Equal(new[] { "Bootstrap", "Outskirts" }, Enumerable.Range(0, SceneManager.sceneCount).Select(i => SceneManager.GetSceneAt(i).name));
+        Assert.Equal("GameplayGameState", State);
     }
 
     [Fact]

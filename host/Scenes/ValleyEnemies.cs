@@ -11,7 +11,7 @@
 //     OnAttackStart/OnAttackEnd events) and EnemyMeleeAttackAnimationEvents, whose CheckHitbox the
 //     attack clip calls; animation events reach only the Animator's object.
 //   1 "Ranged Attack" (BaseRangedAttack, AudioSource, child "Projectile Spawn" 1 m ahead) or
-//     "Melee Attack" (BaseMeleeAttack, 1 m ahead, hit box 2 x 2 x 2 centred there).
+//     "Melee Attack" (BaseMeleeAttack, its hit box 2 x 2 x 2 centred 1 m ahead by hitBoxOffset).
 // The tree's target is the player (the Bootstrap scene's PlayerController, found active or not,
 // since the player is switched off while the menu shows): HasLineOfSight gets its transform,
 // RangedAttack/MeleeAttack its GameObject. SetupEnemyBehavior fills the shared "mesh" variable,
@@ -149,10 +149,9 @@ namespace Host
             mesh.AddComponent<EnemyMeleeAttackAnimationEvents>();
 
             GameObject attackObj = B.Obj("Melee Attack", root.transform);
-            attackObj.transform.localPosition = new Vector3(0f, 0f, 1f);
             BaseMeleeAttack attack = attackObj.AddComponent<BaseMeleeAttack>();
             attack.hitBoxHalfSize = new Vector3(1f, 1f, 1f);
-            attack.hitBoxOffset = Vector3.zero;
+            attack.hitBoxOffset = new Vector3(0f, 0f, 1f);
             attack.damage = 15;
             attack.hitLayerMask = MeleeMask;
             attack.audioSource = Audio(attackObj);

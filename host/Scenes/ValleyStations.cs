@@ -92,12 +92,12 @@ namespace Host
             sign.AddComponent<ReadableSign>().text = "North: the Outskirts. West: the old lift. East: keep out.";
         }
 
-        /// <summary>A closed sliding door (a root object, as SlidingDoor lerps localPosition with
-        /// world points) that slides 3 m to +x over 1 s. ObjectMaterialToggle comes first, so its
-        /// Start (initial material) runs before SlidingDoor.Start (locked material).</summary>
+        /// <summary>A closed sliding door (the child of a frame at its place) that slides 3 m to +x
+        /// over 1 s. ObjectMaterialToggle comes first, so its Start (initial material) runs before
+        /// SlidingDoor.Start (locked material).</summary>
         static SlidingDoor Door(string name, Vector3 center, Factions.Faction usableBy)
         {
-            GameObject go = B.Obj(name, center);
+            GameObject go = B.Obj(name, B.Obj(name + " Frame", center).transform);
             BoxCollider col = go.AddComponent<BoxCollider>();
             col.size = new Vector3(3f, 3f, 0.3f);
             Material doorMat = Mat("Door");
@@ -163,13 +163,12 @@ namespace Host
             slot.interactMessage = "You take the Power Orb out of the slot.";
             GameObject prop = B.Obj("Power Orb Prop", new Vector3(12f, 1.75f, 77.4f), slot.transform);
             Renderer(prop, "Power Orb");
-            MeshRenderer r = slot.GetComponent<MeshRenderer>();
+            MeshRenderer wire = Renderer(B.Obj("Power Wire", new Vector3(15f, 0.05f, 78f), slot.transform), "Wire");
             B.Set(slot, "initialState", true);
             slot.powered = true;                 // also read by PoweredObject.Start
             B.Set(slot, "inactiveMat", Mat("Slot Off"));
             B.Set(slot, "activeMat", Mat("Slot On"));
-            B.Set(slot, "r", r);
-            B.Set(slot, "wireRenderer", r);
+            B.Set(slot, "wireRenderer", wire);
             B.Set(slot, "wireUnpoweredMat", Mat("Wire Unpowered"));
             B.Set(slot, "wirePoweredMat", Mat("Wire Powered"));
             B.Set(slot, "audioSource", Audio(slot.gameObject));

@@ -12,6 +12,8 @@ namespace UnityEngine.Events
 
         public void AddListener(UnityAction call) => m_Listeners.Add(call);
 
+        public void RemoveListener(UnityAction call) => m_Listeners.Remove(call);
+
         /// <summary>Calls each listener registered when Invoke starts, in order (an exception goes to the caller, as in Unity).</summary>
         public void Invoke()
         {

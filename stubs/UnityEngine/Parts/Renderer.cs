@@ -41,6 +41,9 @@ namespace UnityEngine
             }
         }
 
+        /// <summary>Slot 0's material as it is, with no copy made.</summary>
+        public Material sharedMaterial => m_Materials.Length > 0 ? m_Materials[0] : null;
+
         /// <summary>Like Unity, reading gives a copy of the array of this renderer's own materials and assigning copies the given one.</summary>
         public Material[] materials
         {
