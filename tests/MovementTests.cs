@@ -2,8 +2,8 @@ using Host;
 using UnityEngine;
 using Xunit;
 
-// Issue 7: moving the player. Each fixed step moves the controller more than once (src's states call
-// Move and AddGravity), so these read velocity, state and heights rather than exact distances.
+// Issue 7: moving the player. Each fixed step moves the controller more than once (the base step and
+// each state call Move), so these mostly read velocity, state and heights rather than distances.
 public class MovementTests : Harness
 {
     static PlayerMovement Move => Player.movement;

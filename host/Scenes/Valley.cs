@@ -29,7 +29,7 @@
 //     LedgeHeight for why).
 //     Ladder trigger on its west face (x -45.5..-44, z 38..42, up to LedgeHeight + 0.5); stand at (-47, 1.05, 40) facing
 //     +x, pitch the camera up (mouse DY > 0) and hold W to climb (ClimbingMovementState climbs
-//     up when looking up while facing +x). Elevator 4 x 4 at (-39, 0, 27.9) lowered, raised to
+//     up when looking up, whichever way the player faces). Elevator 4 x 4 at (-39, 0, 27.9) lowered, raised to
 //     y = LedgeHeight; step on it from (-39, 1.05, 22) with W. Fall-damage spot on the platform
 //     (-39, LedgeHeight + 1.05, 48) facing +z: W walks off the north edge, a 100 m drop.
 //   East enemy arena, three walled cells (walls at x = 40, 50, 60, 70, z = 10 and 40; a 3 m gap
