@@ -97,7 +97,7 @@ public class GameController : MonoBehaviour
         EnablePlayer();
         Cursor.visible = false;
         Cursor.lockState = CursorLockMode.Locked;
-        string sceneName = ("Valley");
+        string sceneName = "Valley";
 
         StartCoroutine(LoadNewLevelViaSpawnPoint(sceneName, "default"));
     }

@@ -53,7 +53,7 @@ public class PeggleProjectile : Projectile
             if (hit.transform.CompareTag("Enemy"))
             {
                 // Damage grows with each bounce: base 10 after 2 bounces gives 10 + 20 = 30.
-                int dmgMult = (int)(baseDamage * numBounces);
+                int dmgMult = baseDamage * numBounces;
                 int totalDamage = baseDamage + dmgMult;
 
                 Damage dmg = new Damage(gameObject, totalDamage);
