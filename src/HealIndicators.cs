@@ -28,13 +28,13 @@ public class HealIndicators : MonoBehaviour
     /// </summary>
     public void DisplayIndicator(float length)
     {
-        StartCoroutine(DamageIndicatorRoutine(bottomIndicator, length));
-        StartCoroutine(DamageIndicatorRoutine(topIndicator, length));
-        StartCoroutine(DamageIndicatorRoutine(leftIndicator, length));
-        StartCoroutine(DamageIndicatorRoutine(rightIndicator, length));
+        StartCoroutine(HealIndicatorRoutine(bottomIndicator, length));
+        StartCoroutine(HealIndicatorRoutine(topIndicator, length));
+        StartCoroutine(HealIndicatorRoutine(leftIndicator, length));
+        StartCoroutine(HealIndicatorRoutine(rightIndicator, length));
     }
 
-    public IEnumerator DamageIndicatorRoutine(Image image, float length)
+    public IEnumerator HealIndicatorRoutine(Image image, float length)
     {
         image.enabled = true;
         yield return new WaitForSeconds(length);
