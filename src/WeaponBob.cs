@@ -22,19 +22,19 @@ public class WeaponBob : MonoBehaviour
     {
         if (state.CurrentState.GetType() == typeof(WalkingMovementState))
         {
-            UpdateHeadBob(amplitude, period); //standard period and amplitude
+            UpdateWeaponBob(amplitude, period); //standard period and amplitude
         }
         else if (state.CurrentState.GetType() == typeof(SprintingMovementState))
         {
-            UpdateHeadBob(amplitude * 2.0f, period); //amplitude doubled when sprinting
+            UpdateWeaponBob(amplitude * 2.0f, period); //amplitude doubled when sprinting
         }
         else if (state.CurrentState.GetType() == typeof(CrouchingMovementState) && state.velocity != Vector3.zero)
         {
-            UpdateHeadBob(amplitude * 0.5f, period); //amplitude halved when crouching
+            UpdateWeaponBob(amplitude * 0.5f, period); //amplitude halved when crouching
         }
     }
 
-    public void UpdateHeadBob(float amplitude, float period)
+    public void UpdateWeaponBob(float amplitude, float period)
     {
         // period stretches time, so a larger period slows the bob. It must be non-zero.
         float time = Time.timeSinceLevelLoad / period; //time since the level loaded, scaled by the period
